@@ -270,7 +270,7 @@ public class ChatItems : PopupMenuBase
         btnSkip.gameObject.SetActive(false);
         switch (SystemManager.SpecialEventCheck(SystemManager.SpecialEvent.Complete))
         {
-            case SystemManager.SpecialEvent.None:
+            case SystemManager.SpecialEvent.Noting:
                 break;
             default:
                 btnClose.enabled = false;

@@ -564,7 +564,7 @@ public class DefaultUI : MonoBehaviour
             case SystemManager.SpecialEvent.TargetAmount_300000000:
                 // Only the two target-amount events reach here. Any other value never reaches this
                 // case.
-                var showIllustStyle = specialEvent == SystemManager.SpecialEvent.TargetAmount_100000000 ? ShowIllust.Style.TargetAmount_1億 : ShowIllust.Style.TargetAmount_3億;
+                var showIllustStyle = specialEvent == SystemManager.SpecialEvent.TargetAmount_100000000 ? ShowIllust.Style.TargetAmount_1 : ShowIllust.Style.TargetAmount_2;
                 ShowIllustAnimation(showIllustStyle, () =>
                 {
                     if (Finish != null)

@@ -18,6 +18,12 @@ public class Footer : MonoBehaviour
     public GameObject btnHeart;
     public List<GameObject> menuButtons;
 
+    /// <summary> Positions in menuButtons </summary>
+    public static class ButtonIndex
+    {
+        public const int Customers = 0, Menus = 1, Up = 2, Appeal = 3, Shop = 4;
+    }
+
     [Header("Heart")]
     int heartMeter = 0;
     public HeartItem HeartItemPrefab;

@@ -152,14 +152,14 @@ public class LoginBonusPanel : MonoBehaviour
                 // The special effect and the large "get" mark replace the plain one second wait;
                 // the close button is enabled later by IllustGetAnimation's scale callback.
                 var specialEventData = SpecialEventData.GetSpecialEventData(SystemManager.SpecialEvent.Driving);
-                DefaultUI.ShowSpecialEffect(specialEventData, SpecialEventStepBaseWindow.Type.Step3, null);
+                DefaultUI.ShowSpecialEffect(specialEventData.SpecialEvent, null, null);
                 IllustGetAnimation(txtFirstBonusGet3);
             }
             //ボーナスID:7、7日目
             else if (currentRow.Data.day == SpecialEventData.IlluminationLoginDays && isFirstBonus7)
             {
                 var specialEventData = SpecialEventData.GetSpecialEventData(SystemManager.SpecialEvent.Illumination);
-                DefaultUI.ShowSpecialEffect(specialEventData, SpecialEventStepBaseWindow.Type.Step3, null);
+                DefaultUI.ShowSpecialEffect(specialEventData.SpecialEvent, null, null);
                 IllustGetAnimation(txtFirstBonusGet7);
             }
             else

@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Google2u;
-using Google2u.Languages;
+using static Google2u.Languages;
 using AssetBundles;
 using Utilities;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Google2u;
-using Google2u.Languages;
+using static Google2u.Languages;
 
 /// <summary>
 /// Product list popup; each opening builds one row per product and routes row taps to the detail

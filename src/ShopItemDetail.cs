@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using System;
 using System.Linq;
 using Google2u;
-using Google2u.Languages;
+using static Google2u.Languages;
 using AssetBundles;
 
 /// <summary>

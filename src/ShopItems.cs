@@ -79,7 +79,7 @@ public class ShopItems : PopupMenuBase {
 			// Show is called again so the rows are rebuilt against the new ShopID.
 			Show();
 
-			if(SystemManager.SpecialEventCheck(SystemManager.SpecialEvent.Birthday) != SystemManager.SpecialEvent.None) {
+			if(SystemManager.SpecialEventCheck(SystemManager.SpecialEvent.Birthday) != SystemManager.SpecialEvent.Noting) {
 				DefaultUI.ShowSpecialEffect(SystemManager.SpecialEvent.Birthday, null, delegate {
 					DefaultUI.IsActiveAMoAdHedaer(true);
 				});
@@ -87,7 +87,7 @@ public class ShopItems : PopupMenuBase {
 
 		   switch(SystemManager.SaveData.ShopID) {
 			case 2:
-					if(SystemManager.SpecialEventCheck(SystemManager.SpecialEvent.Kimono) != SystemManager.SpecialEvent.None) {
+					if(SystemManager.SpecialEventCheck(SystemManager.SpecialEvent.Kimono) != SystemManager.SpecialEvent.Noting) {
 						SystemManager.SaveData.UnlockIllust(19,Utilities.IllustState.New);
 						SystemManager.SaveData.LineData.SetItem ("Event", 19);
 						DefaultDialog.Instantiate(DialogStyle.OK, Google2uStringLocalize.GetLocalize(Google2u.Languages.rowIds.OpenAlbumScreen)).Show();

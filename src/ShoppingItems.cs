@@ -246,11 +246,11 @@ public class ShoppingItems : PopupMenuBase {
 		if (SystemManager.IsLevelUP) {
 			SystemManager.IsLevelUP = false;
 			if (!GameLogic.Instance().IsCharacterChangeWait) {
-				GameLogic.Instance().animeCharacter.state.SetAnimation(0, SystemManager.SaveData.PlayerAnimation(), true);
+				GameLogic.Instance().animeCharacter.state.SetAnimation(0, SystemManager.SaveData.PlayerAnimation(RuiAnimeState.Normal), true);
 			}
 
 			// 誕生日演出
-			if (SystemManager.SpecialEventCheck(SystemManager.SpecialEvent.Birthday) != SystemManager.SpecialEvent.None) {
+			if (SystemManager.SpecialEventCheck(SystemManager.SpecialEvent.Birthday) != SystemManager.SpecialEvent.Noting) {
 				DefaultUI.ShowSpecialEffect(SystemManager.SpecialEvent.Birthday, null, delegate() {
 					ShowDialog();
 				});
