@@ -22,6 +22,7 @@ namespace Start
 		/// <summary>What the player reads on a control: its texts, else its pictures, else its handler.</summary>
 		public static string Label(Component control)
 		{
+			if (control is EventTrigger) control = control.transform.parent;
 			var texts = string.Join(" / ", control.GetComponentsInChildren<Text>().Where(t => t.enabled && t.text != "").Select(t => Flat(t.text)));
 			if (texts != "") return texts;
 			var pictures = string.Join(" / ", control.GetComponentsInChildren<Image>().Where(i => i.enabled && i.sprite != null).Select(i => i.sprite.name));

@@ -21,6 +21,27 @@ static class Play
 		return data;
 	}
 
+	/// <summary>A returning player whose tutorial is finished, at the table of the "game" scene.
+	/// With today's news, tips, text ad and login bonus already seen unless daily is true.</summary>
+	public static string BootReturning(Action<SaveData> prepare = null, bool daily = false, SystemLanguage language = SystemLanguage.Japanese)
+	{
+		var data = Boot(language);
+		Until(() => SystemManager.SaveData != null && Player.Find("btnNo") != null);
+		TutorialManager.SetScene(TutorialManager.Scene.Completed);
+		if (!daily) {
+			SystemManager.SetInformation(true);
+			SystemManager.SetTipsCheck(true);
+			SystemManager.SetTextADCheck(true);
+			SystemManager.SaveData.LoginData.LastLoginDateTime = DateTime.Now;
+		}
+		if (prepare != null) prepare(SystemManager.SaveData);
+		SystemManager.SetSaveData();
+		Boot(language, data);
+		if (!daily) Until(() => Engine.ActiveScene == "game" && GameLogic.Instance() != null && !GameLogic.Instance().IsCharacterChangeWait && !FadeManager.IsFading);
+		if (!daily) Engine.RunSeconds(2);
+		return data;
+	}
+
 	public static void Until(Func<bool> condition, float seconds = 60f)
 	{
 		Assert.True(Engine.RunUntil(condition, seconds), "timed out; screen:\n" + Player.Screen());
