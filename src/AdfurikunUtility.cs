@@ -144,6 +144,7 @@ public class AdfurikunUtility : MonoBehaviour {
             {
                 return;
             }               
+            Welletec.Singleton.SingletonMono<Welletec8ADV>.Instance.BannerShow(false);
         }
 
         public void showBannerAd(int index)
@@ -211,6 +212,7 @@ public class AdfurikunUtility : MonoBehaviour {
     
         public void showIntersAd(GameObject intersSrcObject, int index)
         {
+            Welletec.Singleton.SingletonMono<Welletec8ADV>.Instance.IntersAdShow(true);
         }
         
         public void IntersAdCustomClose(string str_index)

@@ -155,6 +155,9 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
 
 		ADFMovieInterstitial.setMovieInterstitialSrcObject(this.gameObject);
 
+		// The device answers CheckIsPackageInstalled through this event.
+		AndroidNativeUtility.OnPackageCheckResult += OnPackageCheckResult;
+
 		// Subscribers run only after the save data is loaded or created above.
 		InitHandler();
 	}
