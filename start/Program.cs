@@ -25,9 +25,10 @@ namespace Start
 				case "--platform": Engine.Platform = Enum.Parse<RuntimePlatform>(args[++i]); break;
 				case "--server": Engine.ServerRoot = args[++i]; break;
 				case "--offline": Engine.Reachability = NetworkReachability.NotReachable; break;
+				case "--installed": AndroidNativeUtility.InstalledPackages.Add(args[++i]); break;
 				case "--verbose": Engine.Verbose = true; break;
 				default:
-					Console.Error.WriteLine("usage: Start [--data DIR] [--lang Japanese|English|ChineseSimplified|ChineseTraditional|...] [--platform Android|IPhonePlayer] [--server DIR|URL] [--offline] [--verbose]");
+					Console.Error.WriteLine("usage: Start [--data DIR] [--lang Japanese|English|ChineseSimplified|ChineseTraditional|...] [--platform Android|IPhonePlayer] [--server DIR|URL] [--offline] [--installed PACKAGE] [--verbose]");
 					return 2;
 				}
 			}
