@@ -134,6 +134,7 @@ public class InitLoader : MonoBehaviour
         }
 
         // ソファは店舗限定商品。今のショップで開店できるお店のソファが存在することを前提にしています
+        assetBundle = null;
         while (assetBundle == null)
         {
             assetBundle = AssetBundleManager.GetLoadedAssetBundle("sprites/sofas", out error);

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -20,5 +21,23 @@ public class SaveTests
 		SystemManager.LoadingSaveData();
 		Assert.Equal(123456789L, SystemManager.SaveData.Money);
 		Assert.Equal("テスト店長", SystemManager.SaveData.UserName);
+	}
+
+	[Fact]
+	public void SurplusAppealPointsAreSpentLevelByLevelBeforeSaving()
+	{
+		Play.Boot();
+		Play.Until(() => SystemManager.SaveData != null);
+		SystemManager.SurplusAppealPoint = 600;
+		Assert.True(SystemManager.SetSaveData());
+
+		SystemManager.LoadingSaveData();
+		var save = SystemManager.SaveData;
+		Assert.Equal(0, SystemManager.SurplusAppealPoint);
+		Assert.Equal(600, save.AppealPoint);
+		Assert.Equal(3, save.AppealLevel);
+		Assert.Equal(new[] { 2, 3 }, save.LineData.Items.Where(i => i.EventType == "Level").Select(i => i.EventValue));
+		Assert.All(new[] { 2, 3 }, id => Assert.Equal(Utilities.IllustState.New, save.UnlockIllusts.Find(u => u.IllustID == id).Status));
+		Assert.Empty(Engine.Errors);
 	}
 }
