@@ -67,16 +67,17 @@ public class StartupTests
 	{
 		Play.Boot();
 		var server = Engine.ServerRoot;
-		Engine.ServerRoot = EmptyFolder();
-		Play.Tap("同意");
-		Play.Until(() => Player.Screen().Contains("データのダウンロードに失敗しました。"));
 		var loader = UnityEngine.Object.FindObjectOfType<InitLoader>();
+		Play.Tap("同意");
+		Play.Until(() => loader.imgMeter.fillAmount > 0f && loader.imgMeter.fillAmount < 0.98f);
+		Engine.ServerRoot = EmptyFolder();
+		Play.Until(() => Player.Screen().Contains("データのダウンロードに失敗しました。"));
 		Assert.Equal(0f, loader.imgMeter.fillAmount);
 		Assert.False(loader.imgLoading.gameObject.activeSelf);
 		Engine.ServerRoot = server;
 		Play.Tap("再試行");
 		Play.Until(() => Engine.ActiveScene == "intro");
-		Assert.Empty(Engine.Errors);
+		Assert.StartsWith("AssetBundle sprites/", Assert.Single(Engine.Errors));
 	}
 
 	[Theory]
