@@ -220,6 +220,8 @@ namespace Start
 			var row = Make<ShoppingItemRow>("ShoppingItemRow", Root(), r => {
 				r.gameObject.AddComponent<Animator>();
 				Press(r.gameObject, r, "BuyItem");
+				r.imgBlackOut = Img("imgBlackOut", r);
+				r.imgBlackOut.enabled = false;
 			});
 			return Make<ShoppingItems>("ShoppingItems", Root(), m => {
 				m.contentsParent = UI("contentsParent", m).transform;
