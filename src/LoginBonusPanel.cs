@@ -174,8 +174,8 @@ public class LoginBonusPanel : MonoBehaviour
         switch (loginBonusTypes[SystemManager.SaveData.LoginData.CurrentLoginDay - 1])
         {
             case LoginBonusData.Type.Diamond:
-                // Only the grant action is stored here; nothing is added until PopupLoginRewards
-                // runs Save.
+                // Only the grant action is stored here; OnCompleteCloseAnimation runs it when the
+                // panel has closed.
                 PopupLoginRewards.Save = delegate {
                     SystemManager.SaveData.AddDia (1);
                 };
@@ -246,6 +246,7 @@ public class LoginBonusPanel : MonoBehaviour
     /// </summary> 
     void OnCompleteCloseAnimation()
     {
+        PopupLoginRewards.Save?.Invoke();
         //終了アクションが入っていたら終了アクションを呼び出す
         if (OnCompletion != null)
         {
