@@ -37,10 +37,20 @@ namespace Start
 			return e != null && e.GetPersistentEventCount() > 0 ? e.GetPersistentMethodName(0) : control.name;
 		}
 
-		/// <summary>The newest pressable control whose handler, name or label is the given text.</summary>
+		/// <summary>The newest pressable control whose handler, name or label is the given text. The
+		/// tutorial's spotlight shows a copy of a control over the control itself: the touch goes
+		/// through the copy to the control.</summary>
 		public static Component Find(string what)
 		{
-			return Pressables().LastOrDefault(c => Handler(c) == what || c.name == what || Label(c) == what);
+			var beneath = Object.FindObjectsOfType<Selectable>().Where(c => !OnSpotlight(c)).ToList();
+			return Pressables().LastOrDefault(c => (Handler(c) == what || c.name == what || Label(c) == what)
+				&& !(OnSpotlight(c) && beneath.Exists(o => o.name == c.name && Handler(o) == Handler(c))));
+		}
+
+		static bool OnSpotlight(Component c)
+		{
+			for (var t = c.transform; t != null; t = t.parent) if (t.name == "SpotlightCanvas") return true;
+			return false;
 		}
 
 		public static bool Tap(string what)

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using Google2u;
 using Start;
 using UnityEngine;
@@ -59,15 +58,11 @@ public class EventTests
 	{
 		Play.BootReturning(Calm);
 		AndroidNativeUtility.InstalledPackages.Add(SisterApp);
-		try {
-			Engine.Pause(true);
-			Engine.Pause(false);
-			Play.Until(() => Player.Screen().Contains("はじめまして、るいです。"));
-			Play.Tap("btnIllustClose");
-			Settle();
-		} finally {
-			AndroidNativeUtility.InstalledPackages.Clear();
-		}
+		Engine.Pause(true);
+		Engine.Pause(false);
+		Play.Until(() => Player.Screen().Contains("はじめまして、るいです。"));
+		Play.Tap("btnIllustClose");
+		Settle();
 		Assert.Equal(10, Save.TableData.CustomerID);
 		Assert.DoesNotContain("はじめまして、るいです。", Player.Screen());
 		AssertEventRecorded(20);
@@ -134,7 +129,6 @@ public class EventTests
 	[Fact]
 	public void BackKeyClosesTheMenuThenAsksOnceAndQuitSaves()
 	{
-		typeof(SystemManager).GetField("isShown", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		Play.BootReturning(Calm);
 		Play.Tap("OnClickMenus");
 		Input.Release(KeyCode.Escape);
@@ -178,13 +172,9 @@ public class EventTests
 		Play.BootReturning(save => { Calm(save); save.UnlockIllust(20, IllustState.Normal); });
 		int customer = Save.TableData.CustomerID;
 		AndroidNativeUtility.InstalledPackages.Add(SisterApp);
-		try {
-			Engine.Pause(true);
-			Engine.Pause(false);
-			Engine.RunSeconds(8);
-		} finally {
-			AndroidNativeUtility.InstalledPackages.Clear();
-		}
+		Engine.Pause(true);
+		Engine.Pause(false);
+		Engine.RunSeconds(8);
 		Assert.Null(UnityEngine.Object.FindObjectOfType<ChatItems>());
 		Assert.Equal(customer, Save.TableData.CustomerID);
 		Assert.DoesNotContain(Save.LineData.Items, i => i.EventType == "Event" && i.EventValue == 20);

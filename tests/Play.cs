@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using Start;
 using UnityEngine;
 using Xunit;
@@ -17,8 +19,28 @@ static class Play
 		Engine.Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		Engine.ServerRoot = Path.Combine(AppContext.BaseDirectory, "server");
 		UnityEngine.Random.InitState(1);
+		NewProcess();
 		Scenes.Boot(data);
 		return data;
+	}
+
+	/// <summary>Each boot is a new launch of the app: the game's statics are as a new process has them.</summary>
+	static void NewProcess()
+	{
+		DefaultUI.IsOpenMenus = false;
+		SystemManager.IsLevelUP = false;
+		SystemManager.SurplusAppealPoint = 0;
+		Static(typeof(DefaultUI), "spotLightObjects", new List<GameObject>());
+		Static(typeof(SystemManager), "InitHandler", (SystemManager.InitializeDelegate)delegate { });
+		Static(typeof(SystemManager), "isShown", false);
+		Static(typeof(SystemManager), "InterstitalAdCounter", 4);
+		Static(typeof(AndroidNativeUtility), "OnPackageCheckResult", null);
+		AndroidNativeUtility.InstalledPackages.Clear();
+	}
+
+	static void Static(Type type, string field, object value)
+	{
+		type.GetField(field, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(null, value);
 	}
 
 	/// <summary>A returning player whose tutorial is finished, at the table of the "game" scene.

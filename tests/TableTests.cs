@@ -11,7 +11,6 @@ using Xunit;
 public class TableTests
 {
 	/// <summary>A new process starts with no menu open; a menu left open by an earlier test stays in this static.</summary>
-	public TableTests() { DefaultUI.IsOpenMenus = false; }
 
 	static SaveData SD => SystemManager.SaveData;
 	static GameLogic GL => GameLogic.Instance();
@@ -162,7 +161,6 @@ public class TableTests
 	public void InterstitialBetweenCustomersFillsTheTable()
 	{
 		Play.BootReturning(s => { Calm(s); s.LastMovieIntersTime = DateTime.MinValue; s.TableData.CustomerChangeTimeCount = 5; });
-		typeof(SystemManager).GetField("InterstitalAdCounter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 4);
 		Talk();
 		Play.Tap("btnYes");
 		Play.Until(() => Engine.Reports.Contains("[Ad] interstitial"));

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using Start;
 using UnityEngine;
 using UnityEngine.UI;
@@ -8,23 +7,9 @@ using Xunit;
 using Scene = TutorialManager.Scene;
 
 /// <summary>The intro (J08) and the in-game tutorial (J09), played by the player's own taps.</summary>
-public class TutorialTests : IDisposable
+public class TutorialTests
 {
-	/// <summary>Boots a new run. The game's spotlight list is static: a run that ended with a spotlight
-	/// on leaves destroyed objects in it, which a new app run would not have (and which the next
-	/// ResetSpotlightUI recurses on), so it is emptied before each run and after each test.</summary>
-	static string Boot(string data = null)
-	{
-		ClearSpotlights();
-		return Play.Boot(data: data);
-	}
-
-	static void ClearSpotlights()
-	{
-		((System.Collections.IList)typeof(DefaultUI).GetField("spotLightObjects", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
-	}
-
-	public void Dispose() { ClearSpotlights(); }
+	static string Boot(string data = null) { return Play.Boot(data: data); }
 
 	/// <summary>A new player from the start through the intro's messages to the name field.</summary>
 	static void PlayToNameField()
@@ -65,13 +50,6 @@ public class TutorialTests : IDisposable
 	static bool Lit(string handler)
 	{
 		return Press(Player.Pressables().LastOrDefault(c => Player.Handler(c) == handler && Under(c.transform, "SpotlightCanvas")));
-	}
-
-	/// <summary>Taps a detail panel's own button. The spotlight lays a copy of the panel over it; the
-	/// copy's button calls the copy, which has no item or product (a copy keeps only serialized fields).</summary>
-	static bool Beneath(string name)
-	{
-		return Press(Player.Pressables().FirstOrDefault(c => c.name == name && !Under(c.transform, "SpotlightCanvas")));
 	}
 
 	static bool Press(Component control) { return control != null && UIInput.Press(control); }
@@ -140,7 +118,7 @@ public class TutorialTests : IDisposable
 		var money = save.Money;
 
 		Step(Scene.AppealUpIntro, () => Player.Tap("OnClickItems"));
-		Step(Scene.AppealUping, () => Beneath("btnPurchase") || Lit("BuyItem"));
+		Step(Scene.AppealUping, () => Player.Tap("btnPurchase") || Lit("BuyItem"));
 		Assert.Equal(money - 10000, save.Money);
 		Play.Tap("btnYes");
 		Step(Scene.AppealUped, () => false);
@@ -151,7 +129,7 @@ public class TutorialTests : IDisposable
 		Step(Scene.Customers, () => Lit("OnClickCustomer"));
 		Step(Scene.CustomerDetail, () => false);
 		money = save.Money;
-		Step(Scene.Menu, () => Beneath("btnPurchase") || Lit("OnClickProductMenu"));
+		Step(Scene.Menu, () => Player.Tap("btnPurchase") || Lit("OnClickProductMenu"));
 		Assert.Equal(money - 5000, save.Money);
 		Assert.Contains(save.ProductLevels, p => p.ProductID == 3 && p.Level == 1);
 		Step(Scene.NextCustomer, () => false);
@@ -159,7 +137,7 @@ public class TutorialTests : IDisposable
 		Assert.Contains(Engine.Reports, r => r.StartsWith("[OpenURL] http://line.me/"));
 		Step(Scene.Salesed, () => false);
 		money = save.Money;
-		Step(Scene.ProductUpgrade, () => Beneath("btnPurchase") || Lit("OnClickProductMenu"));
+		Step(Scene.ProductUpgrade, () => Player.Tap("btnPurchase") || Lit("OnClickProductMenu"));
 		Assert.Equal(money - 1200, save.Money);
 		Assert.Contains(save.ProductLevels, p => p.ProductID == 1 && p.Level == 2);
 		Step(Scene.ProductUpgraded, () => false);
