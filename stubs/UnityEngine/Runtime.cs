@@ -14,7 +14,7 @@ using System.Text.Json;
 namespace UnityEngine
 {
 	public enum RuntimePlatform { OSXEditor = 0, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-	public enum SystemLanguage { Chinese = 6, English = 10, French = 14, German = 15, Japanese = 22, Korean = 23, Spanish = 34, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42 }
+	public enum SystemLanguage { Chinese = 6, English = 10, French = 14, German = 15, Japanese = 22, Korean = 23, Spanish = 34, ChineseSimplified = 40, ChineseTraditional = 41 }
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 	public enum KeyCode { None = 0, Escape = 27 }
 
@@ -39,7 +39,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get { return Engine.DeltaTime; } }
 		public static float time { get { return Engine.Time; } }
-		public static int frameCount { get { return Engine.Frame; } }
 	}
 
 	public static class Debug

@@ -59,7 +59,6 @@ namespace UnityEngine.Events
 	{
 		[NonSerialized] List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) { listeners.Add(call); }
-		public void RemoveAllListeners() { listeners.Clear(); }
 		public void Invoke()
 		{
 			InvokePersistent(null);
