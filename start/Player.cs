@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -12,11 +12,14 @@ namespace Start
 	/// </summary>
 	public static class Player
 	{
-		/// <summary>Buttons, toggles and table items that take a touch now, oldest first.</summary>
+		/// <summary>Buttons, toggles and table items that take a touch now, oldest first. An open dialog's
+		/// full-screen background takes every touch outside the newest dialog.</summary>
 		public static List<Component> Pressables()
 		{
+			var dialog = Object.FindObjectsOfType<DefaultDialog>().LastOrDefault();
 			return Object.FindObjectsOfType<Selectable>().Where(s => !(s is InputField)).Cast<Component>()
-				.Concat(Object.FindObjectsOfType<EventTrigger>()).Where(UIInput.CanPress).ToList();
+				.Concat(Object.FindObjectsOfType<EventTrigger>()).Where(UIInput.CanPress)
+				.Where(c => dialog == null || Under(c.transform, t => t == dialog.transform)).ToList();
 		}
 
 		/// <summary>What the player reads on a control: its texts, else its pictures, else its handler.</summary>
@@ -37,21 +40,46 @@ namespace Start
 			return e != null && e.GetPersistentEventCount() > 0 ? e.GetPersistentMethodName(0) : control.name;
 		}
 
-		/// <summary>The newest pressable control whose handler, name or label is the given text. The
-		/// tutorial's spotlight shows a copy of a control over the control itself: the touch goes
-		/// through the copy to the control.</summary>
+		/// <summary>The newest pressable control whose handler, name or label is the given text; with
+		/// " #N" after the text, the Nth of them in the screen's order. The tutorial's spotlight shows
+		/// a copy of a control over the control itself: the touch goes through the copy to the control.</summary>
 		public static Component Find(string what)
 		{
-			var beneath = Object.FindObjectsOfType<Selectable>().Where(c => !OnSpotlight(c)).ToList();
-			return Pressables().LastOrDefault(c => (Handler(c) == what || c.name == what || Label(c) == what)
-				&& !(OnSpotlight(c) && beneath.Exists(o => o.name == c.name && Handler(o) == Handler(c))));
+			var number = Regex.Match(what, @"^(.*) #(\d+)$");
+			if (number.Success) what = number.Groups[1].Value;
+			var found = (number.Success ? Shown() : Pressables()).Where(c => Handler(c) == what || c.name == what || Label(c) == what).ToList();
+			var control = number.Success ? found.ElementAtOrDefault(int.Parse(number.Groups[2].Value) - 1) : found.LastOrDefault();
+			return control == null ? null : Through(control);
 		}
 
-		static bool OnSpotlight(Component c)
+		/// <summary>Where a touch on the control lands: for a control in a spotlight's copy ("X(Clone)"
+		/// over X), the same control in X, or nothing when that can't take it; else the control.</summary>
+		static Component Through(Component control)
 		{
-			for (var t = c.transform; t != null; t = t.parent) if (t.name == "SpotlightCanvas") return true;
+			var path = "";
+			for (var t = control.transform; t.parent != null; t = t.parent) {
+				if (t.parent.name != "SpotlightCanvas") { path = "/" + t.name + path; continue; }
+				var original = t.name.EndsWith("(Clone)") ? GameObject.Find(t.name.Substring(0, t.name.Length - "(Clone)".Length)) : null;
+				if (original == null) return control;
+				path = original.name + path;
+				return Pressables().FirstOrDefault(c => c.GetType() == control.GetType() && Handler(c) == Handler(control)
+					&& !OnSpotlight(c) && ("/" + Path(c.transform)).EndsWith("/" + path));
+			}
+			return control;
+		}
+
+		static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }
+
+		static bool OnSpotlight(Component c) { return Under(c.transform, t => t.name == "SpotlightCanvas"); }
+
+		static bool Under(Transform t, System.Func<Transform, bool> root)
+		{
+			for (; t != null; t = t.parent) if (root(t)) return true;
 			return false;
 		}
+
+		/// <summary>The pressable controls the screen shows, in its order.</summary>
+		static List<Component> Shown() { return Lines().OfType<Component>().ToList(); }
 
 		public static bool Tap(string what)
 		{
@@ -68,27 +96,42 @@ namespace Start
 			return true;
 		}
 
-		/// <summary>The screen as text: the scene, then every visible text in order, pressable ones in [].</summary>
+		/// <summary>The screen as text: the scene, then every visible text and input field ({ }) in
+		/// order, pressable ones in [], with " #N" where several share a label.</summary>
 		public static string Screen()
 		{
-			var screen = new StringBuilder("== " + Engine.ActiveScene + " ==\n");
-			var pressable = new HashSet<Component>(Pressables());
-			foreach (var root in Object.FindObjectsOfType<Transform>().Where(t => t.parent == null))
-				Draw(root, pressable, screen);
-			return screen.ToString();
+			var lines = Lines();
+			var labels = new Dictionary<Component, string>();
+			foreach (var same in lines.OfType<Component>().GroupBy(Label))
+				foreach (var (control, i) in same.Select((c, i) => (c, i)))
+					labels[control] = same.Count() > 1 ? same.Key + " #" + (i + 1) : same.Key;
+			return "== " + Engine.ActiveScene + " ==\n" + string.Concat(lines.Select(l => (l is Component c ? "[" + labels[c] + "]" : l) + "\n"));
 		}
 
-		static void Draw(Transform t, HashSet<Component> pressable, StringBuilder screen)
+		/// <summary>What the screen shows, in order: pressable controls (a control inside one is not
+		/// shown) and texts.</summary>
+		static List<object> Lines()
+		{
+			var pressable = new HashSet<Component>(Pressables());
+			var lines = new List<object>();
+			foreach (var root in Object.FindObjectsOfType<Transform>().Where(t => t.parent == null))
+				Draw(root, pressable, lines);
+			return lines;
+		}
+
+		static void Draw(Transform t, HashSet<Component> pressable, List<object> lines)
 		{
 			if (!t.gameObject.activeInHierarchy) return;
 			var control = t.GetComponents<Component>().FirstOrDefault(pressable.Contains);
 			if (control != null) {
-				screen.Append('[').Append(Label(control)).Append("]\n");
+				lines.Add(control);
 				return;
 			}
 			var text = t.GetComponent<Text>();
-			if (text != null && text.enabled && text.text != "") screen.Append(Flat(text.text)).Append('\n');
-			foreach (Transform child in t) Draw(child, pressable, screen);
+			if (text != null && text.enabled && text.text != "") lines.Add(Flat(text.text));
+			var field = t.GetComponent<InputField>();
+			if (field != null) lines.Add("{" + Flat(field.text) + "}");
+			foreach (Transform child in t) Draw(child, pressable, lines);
 		}
 
 		static string Flat(string text) { return text.Replace("\r", "").Replace('\n', ' ').Trim(); }

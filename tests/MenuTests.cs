@@ -185,7 +185,7 @@ public class MenuTests
 		Assert.Equal(IllustState.New, save.UnlockIllusts.Find(i => i.IllustID == 19).Status);
 		Assert.Contains(save.LineData.Items, l => l.EventType == "Event" && l.EventValue == 19);
 		Play.Tap("btnYes");
-		Assert.Contains("[Level 3 / テーブルの商品数 24 / 必要魅力度 Lv.5 / 改装費 500,000円]", Player.Screen());
+		Play.Until(() => Player.Screen().Contains("[Level 3 / テーブルの商品数 24 / 必要魅力度 Lv.5 / 改装費 500,000円]"));
 
 		Press<ShopItemRow>("ClickShop", row => row.shop._ShopID == 3);
 		Play.Tap("btnUpgrade");
@@ -227,7 +227,7 @@ public class MenuTests
 		Engine.RunFrames(1);
 		var screen = Player.Screen();
 		Assert.Contains("ダイヤを6個獲得しました！", screen);
-		Assert.Contains("所持ダイヤ 11個\n[初回限定 8個 / ¥120]", screen);
+		Assert.Contains("所持ダイヤ 11個\n初回限定 8個\n¥120", screen);
 		Assert.Contains("\n11個\n", screen);
 		Assert.Equal(11, SystemManager.SaveData.Dia);
 		Assert.Empty(Engine.Errors);
@@ -353,7 +353,7 @@ public class MenuTests
 
 		Restart(data);
 		Open("OnClickSettings");
-		Assert.Contains("バージョン 1.1.0\n[OFF]\n[OFF]", Player.Screen());
+		Assert.Contains("[OFF #1]\n[OFF #2]", Player.Screen());
 		Assert.False(SoundManager.IsSoundOn());
 		Assert.False(SoundManager.IsBGMOn());
 		Assert.Empty(Engine.Errors);

@@ -122,6 +122,8 @@ public class TableTests
 		Engine.RunSeconds(1);
 		Play.Tap("HeartItem(Clone)");
 		Assert.Equal(0.10f, DefaultUI.Footer.imgHeartMeter.fillAmount, 3);
+		Assert.False(Player.Tap("HeartItem(Clone)"));
+		Assert.Equal(0.10f, DefaultUI.Footer.imgHeartMeter.fillAmount, 3);
 		Assert.Empty(Engine.Errors);
 	}
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Start;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using Scene = TutorialManager.Scene;
 
@@ -46,18 +45,11 @@ public class TutorialTests
 		Assert.True(Engine.Errors.Count == 0, step + ": " + string.Join("\n", Engine.Errors));
 	}
 
-	/// <summary>Taps what the spotlight lights: the control moved onto the spotlight canvas.</summary>
-	static bool Lit(string handler)
+	/// <summary>Taps the control whose label on screen holds the text, as the player reads it there.</summary>
+	static bool TapLabel(string text)
 	{
-		return Press(Player.Pressables().LastOrDefault(c => Player.Handler(c) == handler && Under(c.transform, "SpotlightCanvas")));
-	}
-
-	static bool Press(Component control) { return control != null && UIInput.Press(control); }
-
-	static bool Under(Transform t, string name)
-	{
-		for (; t != null; t = t.parent) if (t.name == name) return true;
-		return false;
+		var line = Player.Screen().Split('\n').FirstOrDefault(l => l.StartsWith("[") && l.Contains(text));
+		return line != null && Player.Tap(line.Substring(1, line.Length - 2));
 	}
 
 	[Fact]
@@ -88,7 +80,7 @@ public class TutorialTests
 		Player.Type("");
 		Play.Tap("OnClickSetName");
 		Engine.RunSeconds(2);
-		Assert.Equal("Owner", UnityEngine.Object.FindObjectOfType<InputField>().text);
+		Assert.Contains("{Owner}", Player.Screen());
 		Assert.NotNull(Player.Find("OnClickSetName"));
 		Assert.Equal(Scene.NameRegistered, TutorialManager.GetScene());
 		Assert.Null(Player.Find("OnClickNext"));
@@ -103,33 +95,33 @@ public class TutorialTests
 		Next(() => Engine.ActiveScene == "game" && !FadeManager.IsFading);
 		var save = SystemManager.SaveData;
 
-		Step(Scene.GameIntro, () => Player.Screen().Contains("▲ 商品をタップ！") && Lit("PointerExitProduct"));
+		Step(Scene.GameIntro, () => TapLabel("▲ 商品をタップ！"));
 		Assert.True(save.Money > 0);
 		Step(Scene.TableProduct, () => false);
-		Step(Scene.Heart, () => Player.Screen().Contains("ハートをタップ！") && Player.Tap("OnClickHeart"));
-		Step(Scene.HeartTap, () => Player.Tap("HeartItem(Clone)") || Player.Tap("OnClickHeart"));
+		Step(Scene.Heart, () => TapLabel("ハートをタップ！"));
+		Step(Scene.HeartTap, () => Player.Tap("OnClickHeart"));
 		Step(Scene.EffectHeart, () => false);
 		Step(Scene.Phone, () => Player.Tap("OnClickPhone"));
 		Assert.Equal(1, save.EventTicket);
-		Play.Tap("btnYes");
+		Play.Tap("はい");
 		Step(Scene.MafieEvent, () => Player.Tap("PointerExitProduct"));
 		Assert.Equal(0, save.EventTicket);
 		Assert.True(save.Money >= 30000);
 		var money = save.Money;
 
 		Step(Scene.AppealUpIntro, () => Player.Tap("OnClickItems"));
-		Step(Scene.AppealUping, () => Player.Tap("btnPurchase") || Lit("BuyItem"));
+		Step(Scene.AppealUping, () => Player.Tap("btnPurchase") || TapLabel("ここをタップ"));
 		Assert.Equal(money - 10000, save.Money);
-		Play.Tap("btnYes");
+		Play.Tap("はい");
 		Step(Scene.AppealUped, () => false);
 		Assert.Contains(2, save.CanPurchaseItemIDs);
 		Assert.Equal(2, save.AppealLevel);
 		Play.Until(() => Player.Find("OnClickNext") != null || Player.Tap("btnSkip") && false);
 		Step(Scene.Chat, () => false);
-		Step(Scene.Customers, () => Lit("OnClickCustomer"));
+		Step(Scene.Customers, () => TapLabel("ここをタップ"));
 		Step(Scene.CustomerDetail, () => false);
 		money = save.Money;
-		Step(Scene.Menu, () => Player.Tap("btnPurchase") || Lit("OnClickProductMenu"));
+		Step(Scene.Menu, () => Player.Tap("btnPurchase") || TapLabel("ここをタップ"));
 		Assert.Equal(money - 5000, save.Money);
 		Assert.Contains(save.ProductLevels, p => p.ProductID == 3 && p.Level == 1);
 		Step(Scene.NextCustomer, () => false);
@@ -137,7 +129,7 @@ public class TutorialTests
 		Assert.Contains(Engine.Reports, r => r.StartsWith("[OpenURL] http://line.me/"));
 		Step(Scene.Salesed, () => false);
 		money = save.Money;
-		Step(Scene.ProductUpgrade, () => Player.Tap("btnPurchase") || Lit("OnClickProductMenu"));
+		Step(Scene.ProductUpgrade, () => Player.Tap("btnPurchase") || TapLabel("ここをタップ"));
 		Assert.Equal(money - 1200, save.Money);
 		Assert.Contains(save.ProductLevels, p => p.ProductID == 1 && p.Level == 2);
 		Step(Scene.ProductUpgraded, () => false);

@@ -173,13 +173,16 @@ namespace UnityEngine.UI
 		public Vector2 cellSize { get; set; }
 	}
 
-	/// <summary>The player's touches. A press reaches a button only when it is active, enabled and
-	/// not under a canvas whose GraphicRaycaster is turned off, as in Unity's event system.</summary>
+	/// <summary>The player's touches. A press reaches a button only when it is active, enabled, its own
+	/// picture (if it has one) is on and it is not under a canvas whose GraphicRaycaster is turned
+	/// off, as in Unity's event system.</summary>
 	public static class UIInput
 	{
 		public static bool CanPress(Component target)
 		{
 			if (!(target is Behaviour b) || !b.isActiveAndEnabled) return false;
+			var picture = target.GetComponent<Graphic>();
+			if (picture != null && !picture.enabled) return false;
 			for (var t = target.transform; t != null; t = t.parent)
 			{
 				var raycaster = t.GetComponent<GraphicRaycaster>();
