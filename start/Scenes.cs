@@ -62,7 +62,7 @@ namespace Start
 					foreach (var handler in new[] { "OnClickCustomers", "OnClickMenus", "OnClickHeart", "OnClickItems", "OnClickShops" })
 						footer.menuButtons.Add(Btn(handler, footer, footer, handler).gameObject);
 					footer.HeartItemPrefab = heartItem;
-				});
+				}, false);
 				ui.blackPanel = Img("blackPanel", ui.defaultCanvas, false).gameObject;
 				ui.menuCanvas = Rect("MenuCanvas", ui);
 				ui.menuCanvas.gameObject.AddComponent<GraphicRaycaster>();
