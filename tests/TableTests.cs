@@ -344,6 +344,20 @@ public class TableTests
 		Assert.Empty(Engine.Errors);
 	}
 
+	[Fact]
+	public void NoFramesRunWhilePausedAndResumePlacesProductsForTheRealTimeAway()
+	{
+		Play.BootReturning(Calm);
+		int tiles = Tiles;
+		SD.TableData.ProductCallTimeCount = 9f;
+		Engine.Pause(true);
+		Engine.RunSeconds(1);
+		Assert.Equal(9f, SD.TableData.ProductCallTimeCount);
+		Engine.Pause(false);
+		Assert.Equal(tiles + 1, Tiles);
+		Assert.Empty(Engine.Errors);
+	}
+
 	/// <summary>A cold start takes the time away off the customer timer: a timer under 20 s keeps
 	/// at least 5 s, a longer one at least 20 s; a long absence fills the table.</summary>
 	[Theory]

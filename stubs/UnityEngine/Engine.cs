@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: the player loop. It keeps the objects, sends the life-cycle
 // messages (Awake, OnEnable, Start, Update, OnDisable, OnDestroy), runs coroutines, clones
-// objects with their serialized fields, loads scenes and runs frames on simulated time.
+// objects with their serialized fields, loads scenes and runs frames on simulated time;
+// while the app is paused no frame runs and a wait passes in real time.
 // The settings at the top stand in for the device the game runs on.
 using System;
 using System.Collections;
@@ -39,6 +40,7 @@ namespace UnityEngine
 		internal static float Time;
 		static bool endOfFrame;
 		static int suspended;
+		static bool paused;
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<GameObject> pendingRefresh = new List<GameObject>();
 		static readonly List<Object> pendingDestroy = new List<Object>();
@@ -60,7 +62,7 @@ namespace UnityEngine
 			foreach (var g in objects.ToArray()) DestroyNow(g);
 			objects.Clear(); routines.Clear(); pendingDestroy.Clear(); delayedDestroy.Clear(); pendingRefresh.Clear();
 			Reports.Clear(); Log.Clear(); Errors.Clear();
-			suspended = 0; assetMode = 0; Frame = 0; Time = 0; pendingScene = null; pendingOperation = null;
+			suspended = 0; paused = false; assetMode = 0; Frame = 0; Time = 0; pendingScene = null; pendingOperation = null;
 			QuitRequested = false; ActiveScene = null;
 			Directory.CreateDirectory(dataPath);
 			DataPath = dataPath;
@@ -77,7 +79,12 @@ namespace UnityEngine
 		public static void LoadFirstScene(string name) { LoadNow(name, null); }
 
 		public static void RunFrames(int count) { for (int i = 0; i < count; i++) Step(); }
-		public static void RunSeconds(float seconds) { RunFrames((int)Math.Ceiling(seconds / DeltaTime)); }
+		/// <summary>While the app is paused no frame runs and the seconds pass in real time, as the game reads DateTime.Now.</summary>
+		public static void RunSeconds(float seconds)
+		{
+			if (paused) System.Threading.Thread.Sleep(TimeSpan.FromSeconds(seconds));
+			else RunFrames((int)Math.Ceiling(seconds / DeltaTime));
+		}
 		/// <summary>Runs frames until the condition holds; false when the time runs out first.</summary>
 		public static bool RunUntil(Func<bool> condition, float maxSeconds = 60f)
 		{
@@ -89,12 +96,13 @@ namespace UnityEngine
 			return condition();
 		}
 
-		public static void Pause(bool paused) { Broadcast("OnApplicationPause", paused); }
+		public static void Pause(bool pause) { paused = pause; Broadcast("OnApplicationPause", pause); }
 		public static void Quit() { Broadcast("OnApplicationQuit", null); QuitRequested = true; }
 
 		/// <summary>One frame: Start, Update, coroutines, end of frame, destruction, scene loading.</summary>
 		public static void Step()
 		{
+			if (paused) return;
 			Frame++;
 			Time += DeltaTime;
 			endOfFrame = false;
