@@ -27,8 +27,9 @@ namespace Start
 				case "--offline": Engine.Reachability = NetworkReachability.NotReachable; break;
 				case "--installed": AndroidNativeUtility.InstalledPackages.Add(args[++i]); break;
 				case "--verbose": Engine.Verbose = true; break;
+				case "--debug": Scenes.DebugPanel = true; break;
 				default:
-					Console.Error.WriteLine("usage: Start [--data DIR] [--lang Japanese|English|ChineseSimplified|ChineseTraditional|...] [--platform Android|IPhonePlayer] [--server DIR|URL] [--offline] [--installed PACKAGE] [--verbose]");
+					Console.Error.WriteLine("usage: Start [--data DIR] [--lang Japanese|English|ChineseSimplified|ChineseTraditional|...] [--platform Android|IPhonePlayer] [--server DIR|URL] [--offline] [--installed PACKAGE] [--verbose] [--debug]");
 					return 2;
 				}
 			}

@@ -23,6 +23,8 @@ namespace Start
 		static readonly Dictionary<string, UnityEngine.Object> resources = new Dictionary<string, UnityEngine.Object>();
 		static ProductItem productItem;
 		static SQApps prApp;
+		/// <summary>Builds "game" as the development scene has it: with the debug panel shown.</summary>
+		public static bool DebugPanel;
 
 		/// <summary>Starts the game as the device does: a new run on the data folder, first scene "init".</summary>
 		public static void Boot(string dataPath)
@@ -107,7 +109,7 @@ namespace Start
 				foreach (var handler in new[] { "OnClickSettings", "OnClickDiaItems", "OnClickChat", "OnClickPhone", "OnClickShare", "OnClickMovieAd" })
 					g.uiButtons.Add(Btn(handler, buttons, g, handler));
 				g.uiButtons.Last().gameObject.SetActive(false);
-				g.debugPanel = UI("debugPanel", g, false);
+				g.debugPanel = UI("debugPanel", g, DebugPanel);
 				for (int i = 0; i < 6; i++) Btn("Debug" + i, g.debugPanel, g, "OnClickDebugButton", i);
 				g.charactersArea = UI("charactersArea", g);
 				g.animeCharacter = Anim("animeCharacter", g.charactersArea);
