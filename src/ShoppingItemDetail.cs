@@ -105,8 +105,7 @@ public class ShoppingItemDetail : MonoBehaviour {
 
 	IEnumerator WaitOn() {
 		yield return new WaitForSeconds(0.5f);
-		// This turns the button back on even when it was disabled for lack of money.
-		btnPurchase.enabled = true;
+		btnPurchase.enabled = SystemManager.SaveData.Money >= _item._GameMoney;
 	}
 
 	//ダイヤで購入
@@ -118,8 +117,7 @@ public class ShoppingItemDetail : MonoBehaviour {
 		}
 		btnDiaPurchase.enabled = false;
 		SystemManager.CallWaitForSeconds(0.5f, () => {
-			// This also re-enables the dia button after 0.5 seconds, whatever the dia balance.
-			btnDiaPurchase.enabled = true;
+			btnDiaPurchase.enabled = SystemManager.SaveData.Dia >= _item._PurchaseMoney;
 		});
 	}
 	

@@ -152,6 +152,28 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void AfterAPurchaseThatLeavesThePlayerShortTheBuyButtonsStayOff()
+	{
+		Play.BootReturning(save => { save.Money = 12000; save.Dia = 1; save.AppealLevel = 6; save.AppealPoint = 6000; });
+		Open("OnClickItems");
+		Press<ShoppingItemRow>("BuyItem", row => row.Item._ItemID == 1);
+		Play.Tap("btnPurchase");
+		Play.Tap("btnYes");
+		Engine.RunSeconds(2);
+		Assert.Null(Player.Find("btnPurchase"));
+		Play.Tap("btnClose");
+		Play.Tap("Tab2");
+		Press<ShoppingItemRow>("BuyItem", row => row.Item._ItemID == 11);
+		Play.Tap("btnDiaPurchase");
+		Play.Tap("btnYes");
+		Engine.RunSeconds(2);
+		Assert.Null(Player.Find("btnDiaPurchase"));
+		Assert.Equal(2000, SystemManager.SaveData.Money);
+		Assert.Equal(0, SystemManager.SaveData.Dia);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
 	public void ProductRankUpNeedsTheMoneyAndTheShopLevel()
 	{
 		Play.BootReturning(save => save.Money = 1000);
