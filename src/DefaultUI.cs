@@ -463,8 +463,7 @@ public class DefaultUI : MonoBehaviour
 
         // For a customer event, the event chat must finish before the illustration plays. Its
         // Finish callback clears isCustomerEvent, which releases the wait loop below. If
-        // ShowEventChat finds a ChatItems already open, it creates nothing, Finish is never set,
-        // and this coroutine waits forever.
+        // ShowEventChat finds a ChatItems already open, it calls Finish at once.
         if (isCustomerEvent)
         {
             // 常連さんイベントのチャットをだす
@@ -956,6 +955,10 @@ public class DefaultUI : MonoBehaviour
             ChatItems chat = Instantiate<ChatItems>(_instance.EventChatItemsPrefab);
             chat.Show();
             chat.Finish = Finish;
+        }
+        else
+        {
+            Finish();
         }
     }
 

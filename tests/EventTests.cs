@@ -69,6 +69,20 @@ public class EventTests
 	}
 
 	[Fact]
+	public void SisterAppWithTheChatOpenBringsRuiAndTheGameGoesOn()
+	{
+		Play.BootReturning(Calm);
+		Play.Tap("OnClickChat");
+		AndroidNativeUtility.InstalledPackages.Add(SisterApp);
+		Engine.Pause(true);
+		Engine.Pause(false);
+		Play.Tap("btnIllustClose");
+		Settle();
+		Assert.Equal(10, Save.TableData.CustomerID);
+		AssertEventRecorded(20);
+	}
+
+	[Fact]
 	public void BirthdayPlaysAfterTheRankUpThatCompletesTheShop()
 	{
 		Play.BootReturning(NearlyBirthday());
