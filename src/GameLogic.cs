@@ -1059,7 +1059,7 @@ public class GameLogic : MonoBehaviour {
 		// テーブルに並べる商品の設定
 		ProductsRow highPriceProduct = null;
 		// Picks the product with the highest current selling price among those the customer
-		// allows. Ties keep the earlier one. If the list is empty, SetProduct receives null.
+		// allows. Ties keep the earlier one. If the list is empty, nothing is placed.
 		SystemManager.SaveData.EnableNowCustomerProducts ().ForEach ((row) => {
 			if (highPriceProduct != null) {
 				if (highPriceProduct.GetCurrentSellingPrice() < row.GetCurrentSellingPrice()) {
@@ -1070,7 +1070,7 @@ public class GameLogic : MonoBehaviour {
 			}
 		});
 		// Places three copies, as long as free areas remain.
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; highPriceProduct != null && i < 3; i++) {
 			SetProduct (highPriceProduct);
 		}
 	}

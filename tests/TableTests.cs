@@ -139,6 +139,16 @@ public class TableTests
 	}
 
 	[Fact]
+	public void FullHeartMeterWithRuiWhoWantsNoProductPlacesNothing()
+	{
+		Play.BootReturning(s => { Calm(s); s.TableData.CustomerID = 10; });
+		for (int i = 0; i < 99; i++) HeartButton();
+		Play.Tap("HeartItem(Clone)");
+		Assert.Equal(0, Tiles);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
 	public void CustomerChangeDrawsAnotherCustomerWhoseProductsAreAllOwned()
 	{
 		Play.BootReturning(s => {
