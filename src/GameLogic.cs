@@ -668,10 +668,10 @@ public class GameLogic : MonoBehaviour {
 		UpdateSofa ();
 		// テーブルの設置状況の座標の追加
 		areaIndexNode.Clear ();
-		// Rebuilds the slot map with one entry per table seat of the current shop, all marked
-		// free. Products already on screen are not re-marked here.
+		// Rebuilds the slot map with one entry per table seat of the current shop; a seat that
+		// holds a product stays taken.
 		Enumerable.Range (0, SystemManager.SaveData.CurrentShop ()._TableSize).ToList ().ForEach ((value) => {
-			this.areaIndexNode.Add (value, true);
+			this.areaIndexNode.Add (value, adventAreas [value].childCount == 0);
 		});
 	}
 

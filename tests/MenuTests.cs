@@ -223,6 +223,25 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void ProductsAfterARemodelFillOnlyTheFreeSeats()
+	{
+		Play.BootReturning(save => {
+			save.TableData.ProductCallTimeCount = 5;
+			save.Money = 600000; save.AppealLevel = 5; save.AppealPoint = 2700;
+			for (int i = 0; i < 10; i++) save.TableData.TableItems.Add(new TableItem { ProductID = 1, AreaIndex = i });
+		});
+		Open("OnClickShops");
+		Press<ShopItemRow>("ClickShop", row => row.shop._ShopID == 2);
+		Play.Tap("btnUpgrade");
+		Play.Tap("btnYes");
+		Play.Tap("btnYes");
+		Play.Tap("OnClickClose");
+		Engine.RunSeconds(70);
+		Assert.Equal(15, Player.Pressables().Count(c => Player.Handler(c) == "PointerExitProduct"));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
 	public void RemodelNeedsTheCharmLevelAndTheCost()
 	{
 		Play.BootReturning(save => save.Money = 100000);
