@@ -71,10 +71,10 @@ public class SaveData
     /// </summary>  
     public bool IsShareBonus()
     {
-        // MinValue means never shared. Only the day-of-month number is compared against today.
+        // MinValue means never shared. The date is compared against today's.
         if (LastShareTime == System.DateTime.MinValue)
             return true;
-        return LastShareTime.Day != DateTime.Now.Day;
+        return LastShareTime.ToShortDateString() != DateTime.Now.ToShortDateString();
     }
 
     /// <summary>
@@ -158,9 +158,8 @@ public class SaveData
         if (TutorialManager.IsFinished() && SystemManager.CanInterstitalAdStart)
         {
             // This query also writes. On a new day it clears the stored time back to MinValue.
-            // Only the day-of-month number is compared.
             if (this.LastMovieIntersTime == System.DateTime.MinValue) return true;
-            if (this.LastMovieIntersTime.Day != System.DateTime.Now.Day)
+            if (this.LastMovieIntersTime.ToShortDateString() != System.DateTime.Now.ToShortDateString())
             {
                 this.LastMovieIntersTime = System.DateTime.MinValue;
                 return true;

@@ -337,6 +337,17 @@ public class TableTests
 	}
 
 	[Fact]
+	public void ShareBonusAndInterstitialComeBackOnTheSameDayOfAnotherMonth()
+	{
+		var sameDay = new DateTime(2000, 1, DateTime.Now.Day);
+		Play.BootReturning(s => { Calm(s); s.LastShareTime = s.LastMovieIntersTime = sameDay; s.TableData.CustomerChangeTimeCount = 5; });
+		Assert.NotNull(Player.Find("OnClickShare"));
+		Talk();
+		Assert.NotNull(Player.Find("btnYes"));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
 	public void PauseSavesAndResumeCatchesUpTheTimeAway()
 	{
 		Play.BootReturning(s => { Calm(s); s.TableData.CustomerChangeTimeCount = 100; });
