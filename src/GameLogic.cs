@@ -668,10 +668,10 @@ public class GameLogic : MonoBehaviour {
 		UpdateSofa ();
 		// テーブルの設置状況の座標の追加
 		areaIndexNode.Clear ();
-		// Rebuilds the slot map with one entry per table seat of the current shop, all marked
-		// free. Products already on screen are not re-marked here.
+		// Rebuilds the slot map with one entry per table seat of the current shop; a seat that
+		// holds a product stays taken.
 		Enumerable.Range (0, SystemManager.SaveData.CurrentShop ()._TableSize).ToList ().ForEach ((value) => {
-			this.areaIndexNode.Add (value, true);
+			this.areaIndexNode.Add (value, adventAreas [value].childCount == 0);
 		});
 	}
 
@@ -1059,7 +1059,7 @@ public class GameLogic : MonoBehaviour {
 		// テーブルに並べる商品の設定
 		ProductsRow highPriceProduct = null;
 		// Picks the product with the highest current selling price among those the customer
-		// allows. Ties keep the earlier one. If the list is empty, SetProduct receives null.
+		// allows. Ties keep the earlier one. If the list is empty, nothing is placed.
 		SystemManager.SaveData.EnableNowCustomerProducts ().ForEach ((row) => {
 			if (highPriceProduct != null) {
 				if (highPriceProduct.GetCurrentSellingPrice() < row.GetCurrentSellingPrice()) {
@@ -1070,7 +1070,7 @@ public class GameLogic : MonoBehaviour {
 			}
 		});
 		// Places three copies, as long as free areas remain.
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; highPriceProduct != null && i < 3; i++) {
 			SetProduct (highPriceProduct);
 		}
 	}

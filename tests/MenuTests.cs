@@ -152,6 +152,28 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void AfterAPurchaseThatLeavesThePlayerShortTheBuyButtonsStayOff()
+	{
+		Play.BootReturning(save => { save.Money = 12000; save.Dia = 1; save.AppealLevel = 6; save.AppealPoint = 6000; });
+		Open("OnClickItems");
+		Press<ShoppingItemRow>("BuyItem", row => row.Item._ItemID == 1);
+		Play.Tap("btnPurchase");
+		Play.Tap("btnYes");
+		Engine.RunSeconds(2);
+		Assert.Null(Player.Find("btnPurchase"));
+		Play.Tap("btnClose");
+		Play.Tap("Tab2");
+		Press<ShoppingItemRow>("BuyItem", row => row.Item._ItemID == 11);
+		Play.Tap("btnDiaPurchase");
+		Play.Tap("btnYes");
+		Engine.RunSeconds(2);
+		Assert.Null(Player.Find("btnDiaPurchase"));
+		Assert.Equal(2000, SystemManager.SaveData.Money);
+		Assert.Equal(0, SystemManager.SaveData.Dia);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
 	public void ProductRankUpNeedsTheMoneyAndTheShopLevel()
 	{
 		Play.BootReturning(save => save.Money = 1000);
@@ -197,6 +219,25 @@ public class MenuTests
 		Play.Until(() => Player.Screen().Contains("【しずく】"));
 		Assert.Equal(3, save.ShopID);
 		Assert.Equal(90000, save.Money);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void ProductsAfterARemodelFillOnlyTheFreeSeats()
+	{
+		Play.BootReturning(save => {
+			save.TableData.ProductCallTimeCount = 5;
+			save.Money = 600000; save.AppealLevel = 5; save.AppealPoint = 2700;
+			for (int i = 0; i < 10; i++) save.TableData.TableItems.Add(new TableItem { ProductID = 1, AreaIndex = i });
+		});
+		Open("OnClickShops");
+		Press<ShopItemRow>("ClickShop", row => row.shop._ShopID == 2);
+		Play.Tap("btnUpgrade");
+		Play.Tap("btnYes");
+		Play.Tap("btnYes");
+		Play.Tap("OnClickClose");
+		Engine.RunSeconds(70);
+		Assert.Equal(15, Player.Pressables().Count(c => Player.Handler(c) == "PointerExitProduct"));
 		Assert.Empty(Engine.Errors);
 	}
 

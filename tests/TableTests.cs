@@ -141,6 +141,16 @@ public class TableTests
 	}
 
 	[Fact]
+	public void FullHeartMeterWithRuiWhoWantsNoProductPlacesNothing()
+	{
+		Play.BootReturning(s => { Calm(s); s.TableData.CustomerID = 10; });
+		for (int i = 0; i < 99; i++) HeartButton();
+		Play.Tap("HeartItem(Clone)");
+		Assert.Equal(0, Tiles);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
 	public void CustomerChangeDrawsAnotherCustomerWhoseProductsAreAllOwned()
 	{
 		Play.BootReturning(s => {
@@ -325,6 +335,17 @@ public class TableTests
 		Engine.Pause(false);
 		Engine.RunSeconds(1);
 		Assert.Null(Player.Find("OnClickShare"));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void ShareBonusAndInterstitialComeBackOnTheSameDayOfAnotherMonth()
+	{
+		var sameDay = new DateTime(2000, 1, DateTime.Now.Day);
+		Play.BootReturning(s => { Calm(s); s.LastShareTime = s.LastMovieIntersTime = sameDay; s.TableData.CustomerChangeTimeCount = 5; });
+		Assert.NotNull(Player.Find("OnClickShare"));
+		Talk();
+		Assert.NotNull(Player.Find("btnYes"));
 		Assert.Empty(Engine.Errors);
 	}
 
