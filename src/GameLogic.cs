@@ -303,7 +303,8 @@ public class GameLogic : MonoBehaviour {
 	/// Update
 	/// </summary>
 	void Update () {
-		if (IsCharacterChangeWait)
+		// The timers wait until ResumeGameData has put the saved table back.
+		if (IsCharacterChangeWait || !isResumeFinished)
 			return;
 
 		// キャバ嬢呼び出し

@@ -42,6 +42,10 @@ namespace Start
 			while (!quit && !Engine.QuitRequested && (line = Console.ReadLine()) != null) {
 				var parts = line.Trim().Split(new[] { ' ' }, 2);
 				var arg = parts.Length > 1 ? parts[1] : "";
+				if (Engine.Paused && (parts[0] == "tap" || parts[0] == "type" || parts[0] == "back")) {
+					Console.WriteLine("the app is in the background: resume first");
+					continue;
+				}
 				switch (parts[0]) {
 				case "tap":
 					if (!Player.Tap(arg)) Console.WriteLine("nothing to tap: " + arg);

@@ -67,6 +67,7 @@ namespace Start
 				}, false);
 				ui.blackPanel = Img("blackPanel", ui.defaultCanvas, false).gameObject;
 				ui.menuCanvas = Rect("MenuCanvas", ui);
+				ui.menuCanvas.sizeDelta = new Vector2(Screen.width, Screen.height);
 				ui.menuCanvas.gameObject.AddComponent<GraphicRaycaster>();
 				ui.boyCanvas = Rect("BoyCanvas", ui);
 				ui.boyAnimation = Anim("boyAnimation", ui.boyCanvas);

@@ -91,6 +91,18 @@ public class TableTests
 		Assert.Equal(10, SD.TableData.TableItems.Count);
 	}
 
+	/// <summary>The product timer waits until the saved table is back after a cold start.</summary>
+	[Fact]
+	public void ColdStartWithAFullTableAndTheProductTimerDuePlacesNoExtraProduct()
+	{
+		Play.BootReturning(s => {
+			Calm(s);
+			s.TableData.ProductCallTimeCount = 0.05f;
+			for (int i = 0; i < 10; i++) s.TableData.TableItems.Add(new TableItem { ProductID = 1, AreaIndex = i });
+		});
+		Assert.Equal(10, Tiles);
+	}
+
 	[Fact]
 	public void TappingAProductEarnsItsSellingPriceAtItsRank()
 	{

@@ -41,6 +41,7 @@ namespace UnityEngine
 		static bool endOfFrame;
 		static int suspended;
 		static bool paused;
+		public static bool Paused { get { return paused; } }
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<GameObject> pendingRefresh = new List<GameObject>();
 		static readonly List<Object> pendingDestroy = new List<Object>();
