@@ -8,23 +8,8 @@ namespace Google2u
 	/// Customers 1-10 visit the table (10 is Rui); 11-13 are the event customer, who has _MustLevel 0
 	/// and _Enable false. Row names are "ID_" + _CustomerID.
 	/// </summary>
-	public sealed class Customers : IGoogle2uDB
+	public sealed class Customers
 	{
-		public string[] rowNames = new string[]{
-			"ID_1",
-			"ID_2",
-			"ID_3",
-			"ID_4",
-			"ID_5",
-			"ID_6",
-			"ID_7",
-			"ID_8",
-			"ID_9",
-			"ID_10",
-			"ID_11",
-			"ID_12",
-			"ID_13",
-		};
 		public List<CustomersRow> Rows = new List<CustomersRow>();
 		public enum rowIds
 		{
@@ -65,48 +50,6 @@ namespace Google2u
 			{
 				return NestedCustomers.instance;
 			}
-		}
-
-		public IGoogle2uRow GetGenRow(string in_RowString)
-		{
-			IGoogle2uRow genRow = null;
-			try
-			{
-				genRow = Rows[(int)(Customers.rowIds)Enum.Parse(typeof(Customers.rowIds), in_RowString)];
-			}
-			catch (System.ArgumentException)
-			{
-				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
-			}
-			return genRow;
-		}
-
-		public IGoogle2uRow GetGenRow(Customers.rowIds in_RowID)
-		{
-			IGoogle2uRow genRow = null;
-			try
-			{
-				genRow = Rows[(int)in_RowID];
-			}
-			catch (System.Collections.Generic.KeyNotFoundException ex)
-			{
-				Debug.LogError(in_RowID + " not found: " + ex.Message);
-			}
-			return genRow;
-		}
-
-		public CustomersRow GetRow(Customers.rowIds in_RowID)
-		{
-			CustomersRow spreadSheetRow = null;
-			try
-			{
-				spreadSheetRow = Rows[(int)in_RowID];
-			}
-			catch (System.Collections.Generic.KeyNotFoundException ex)
-			{
-				Debug.LogError(in_RowID + " not found: " + ex.Message);
-			}
-			return spreadSheetRow;
 		}
 
 		public CustomersRow GetRow(string in_RowString)

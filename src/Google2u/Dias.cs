@@ -8,17 +8,8 @@ namespace Google2u
 	/// Diamond packs. ID_7 is the once-only first purchase pack. The last digit of each identifier
 	/// names the pack in the store (0 = first purchase, 1-5 = 1/6/12/30/60, 6 = 125).
 	/// </summary>
-	public sealed class Dias : IGoogle2uDB
+	public sealed class Dias
 	{
-		public string[] rowNames = new string[]{
-			"ID_1",
-			"ID_2",
-			"ID_3",
-			"ID_4",
-			"ID_5",
-			"ID_6",
-			"ID_7",
-		};
 		public List<DiasRow> Rows = new List<DiasRow>();
 		public enum rowIds
 		{
@@ -49,34 +40,6 @@ namespace Google2u
 			}
 		}
 
-		public IGoogle2uRow GetGenRow(string in_RowString)
-		{
-			IGoogle2uRow genRow = null;
-			try
-			{
-				genRow = Rows[(int)(Dias.rowIds)Enum.Parse(typeof(Dias.rowIds), in_RowString)];
-			}
-			catch (System.ArgumentException)
-			{
-				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
-			}
-			return genRow;
-		}
-
-		public IGoogle2uRow GetGenRow(Dias.rowIds in_RowID)
-		{
-			IGoogle2uRow genRow = null;
-			try
-			{
-				genRow = Rows[(int)in_RowID];
-			}
-			catch (System.Collections.Generic.KeyNotFoundException ex)
-			{
-				Debug.LogError(in_RowID + " not found: " + ex.Message);
-			}
-			return genRow;
-		}
-
 		public DiasRow GetRow(Dias.rowIds in_RowID)
 		{
 			DiasRow spreadSheetRow = null;
@@ -87,20 +50,6 @@ namespace Google2u
 			catch (System.Collections.Generic.KeyNotFoundException ex)
 			{
 				Debug.LogError(in_RowID + " not found: " + ex.Message);
-			}
-			return spreadSheetRow;
-		}
-
-		public DiasRow GetRow(string in_RowString)
-		{
-			DiasRow spreadSheetRow = null;
-			try
-			{
-				spreadSheetRow = Rows[(int)(Dias.rowIds)Enum.Parse(typeof(Dias.rowIds), in_RowString)];
-			}
-			catch (System.ArgumentException)
-			{
-				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
 			}
 			return spreadSheetRow;
 		}

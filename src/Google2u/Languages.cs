@@ -8,105 +8,8 @@ namespace Google2u
 	/// UI texts in four languages: Japanese, English, Simplified and Traditional Chinese. Row i is
 	/// the row of rowIds value i.
 	/// </summary>
-	public sealed class Languages : IGoogle2uDB
+	public sealed class Languages
 	{
-		public string[] rowNames = new string[]{
-			"AddDiamond",
-			"After",
-			"AllCardCollected",
-			"AmountOfMerchandise",
-			"AppDescLink",
-			"AppImprove",
-			"AppNameLong",
-			"AppQuitMessage",
-			"AtHand",
-			"BonusCard",
-			"Boy",
-			"CallUsingOneDIamond",
-			"CanCallTimes",
-			"Cancel",
-			"CharmLevelUp",
-			"CharmLevelUpItem",
-			"Close",
-			"ComeToTheStore",
-			"ContactUsUnderMessage",
-			"CurrentlyNotAvailable",
-			"Customers_Description_Rui_Before",
-			"Days",
-			"Diamond",
-			"DiamondAtHand",
-			"DiamondCalling",
-			"DontDisplayToday",
-			"EventTicket",
-			"FailedDownloadMessage",
-			"FirstTime",
-			"Get",
-			"GetMerchandise",
-			"Girl",
-			"GoodsArrived",
-			"GoodsArriving",
-			"HitHeartRepeatedly",
-			"InterstialAdStartBoy",
-			"InterstialAdStartDialog",
-			"KajitaCalling",
-			"KajitaCallingDiamond",
-			"KajitaComming",
-			"LikeMenu",
-			"MessageBossToWaiter1",
-			"MessageShopRemodeled",
-			"MessageWaiterToBoss1",
-			"MessageWaiterToBoss2",
-			"MessageWaiterToBoss3",
-			"MoneyAtHand",
-			"MoveClose",
-			"MoveReward",
-			"MovieMessage",
-			"MovieMessageTitle",
-			"MovieWatch",
-			"Mr",
-			"NameChanged",
-			"NetworkErrorMessage",
-			"No",
-			"NoDiamonds",
-			"NoItems",
-			"NormalCardsAmount",
-			"OneHundredMillion",
-			"OnlyOnce",
-			"OpenAlbumScreen",
-			"OpenChatScreen",
-			"Piece",
-			"PleaseWait",
-			"PrivilegeCardItem",
-			"Purchased",
-			"RequiredChameLevel",
-			"RequiredCharge",
-			"RequiredShopLevel",
-			"Retry",
-			"ReviewQuestion",
-			"ReviewReward",
-			"ReviewThanks",
-			"Shippingstatus",
-			"SpecialCards",
-			"StatusCharmLevelMax",
-			"StatusCharmScore",
-			"StatusNextLevel",
-			"TapHeart",
-			"TapHere",
-			"TapPhone",
-			"TapTheFloatingHeart",
-			"ThanksBirthDay",
-			"TheTopRank",
-			"ThreeHundredMillion",
-			"Time",
-			"TutorialMerchandiseFinger",
-			"TutorialRuiMessage1",
-			"TutorialRuiMessage2",
-			"TutorialWaiterMessage1",
-			"TutorialWaiterMessage2",
-			"Version",
-			"Yen",
-			"Yes",
-		};
 		public List<LanguagesRow> Rows = new List<LanguagesRow>();
 		public enum rowIds
 		{
@@ -313,34 +216,6 @@ namespace Google2u
 			}
 		}
 
-		public IGoogle2uRow GetGenRow(string in_RowString)
-		{
-			IGoogle2uRow genRow = null;
-			try
-			{
-				genRow = Rows[(int)(Languages.rowIds)Enum.Parse(typeof(Languages.rowIds), in_RowString)];
-			}
-			catch (System.ArgumentException)
-			{
-				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
-			}
-			return genRow;
-		}
-
-		public IGoogle2uRow GetGenRow(Languages.rowIds in_RowID)
-		{
-			IGoogle2uRow genRow = null;
-			try
-			{
-				genRow = Rows[(int)in_RowID];
-			}
-			catch (System.Collections.Generic.KeyNotFoundException ex)
-			{
-				Debug.LogError(in_RowID + " not found: " + ex.Message);
-			}
-			return genRow;
-		}
-
 		public LanguagesRow GetRow(Languages.rowIds in_RowID)
 		{
 			LanguagesRow spreadSheetRow = null;
@@ -351,20 +226,6 @@ namespace Google2u
 			catch (System.Collections.Generic.KeyNotFoundException ex)
 			{
 				Debug.LogError(in_RowID + " not found: " + ex.Message);
-			}
-			return spreadSheetRow;
-		}
-
-		public LanguagesRow GetRow(string in_RowString)
-		{
-			LanguagesRow spreadSheetRow = null;
-			try
-			{
-				spreadSheetRow = Rows[(int)(Languages.rowIds)Enum.Parse(typeof(Languages.rowIds), in_RowString)];
-			}
-			catch (System.ArgumentException)
-			{
-				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
 			}
 			return spreadSheetRow;
 		}

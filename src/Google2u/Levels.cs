@@ -9,7 +9,7 @@ namespace Google2u
 	/// One charm level and the total appeal points needed to reach it.
 	/// </summary>
 	[Serializable]
-	public class LevelsRow : IGoogle2uRow
+	public class LevelsRow
 	{
 		public int _LevelID;
 		public int _AppealPoint;
@@ -34,86 +34,15 @@ namespace Google2u
 				Debug.LogError("Failed To Convert _AppealPoint string: " + __AppealPoint + " to int");
 			}
 		}
-
-		public int Length
-		{
-			get
-			{
-				return 2;
-			}
-		}
-
-		public string this [int i]
-		{
-			get
-			{
-				return GetStringDataByIndex(i);
-			}
-		}
-
-		public string GetStringDataByIndex( int index )
-		{
-			string retVal = string.Empty;
-			switch(index) 
-			{
-				case 0: retVal = _LevelID.ToString(); break;
-				case 1: retVal = _AppealPoint.ToString(); break;
-			}
-			return retVal;
-		}
-
-		public string GetStringData( string colID )
-		{
-			string retVal = string.Empty;
-			switch(colID) 
-			{
-				case "LevelID": retVal = _LevelID.ToString(); break;
-				case "AppealPoint": retVal = _AppealPoint.ToString(); break;
-			}
-			return retVal;
-		}
-
-		public override string ToString()
-		{
-			string retVal = string.Empty;
-			retVal += "{LevelID : " + _LevelID.ToString() + "} ";
-			retVal += "{AppealPoint : " + _AppealPoint.ToString() + "} ";
-			return retVal;
-		}
 	}
 
 	/// <summary>
 	/// Charm levels 1 to 10 in ascending _AppealPoint order. Each free item in the shop reaches the next
 	/// level: the running total of their appeal points passes one threshold per item.
 	/// </summary>
-	public sealed class Levels : IGoogle2uDB
+	public sealed class Levels
 	{
-		public string[] rowNames = new string[]{
-			"ID_1",
-			"ID_2",
-			"ID_3",
-			"ID_4",
-			"ID_5",
-			"ID_6",
-			"ID_7",
-			"ID_8",
-			"ID_9",
-			"ID_10",
-		};
 		public List<LevelsRow> Rows = new List<LevelsRow>();
-		public enum rowIds
-		{
-			ID_1,
-			ID_2,
-			ID_3,
-			ID_4,
-			ID_5,
-			ID_6,
-			ID_7,
-			ID_8,
-			ID_9,
-			ID_10,
-		}
 		private Levels()
 		{
 			Rows.Add(new LevelsRow("ID_1", "1", "0"));
@@ -134,62 +63,6 @@ namespace Google2u
 			{
 				return NestedLevels.instance;
 			}
-		}
-
-		public IGoogle2uRow GetGenRow(string in_RowString)
-		{
-			IGoogle2uRow genRow = null;
-			try
-			{
-				genRow = Rows[(int)(Levels.rowIds)Enum.Parse(typeof(Levels.rowIds), in_RowString)];
-			}
-			catch (System.ArgumentException)
-			{
-				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
-			}
-			return genRow;
-		}
-
-		public IGoogle2uRow GetGenRow(Levels.rowIds in_RowID)
-		{
-			IGoogle2uRow genRow = null;
-			try
-			{
-				genRow = Rows[(int)in_RowID];
-			}
-			catch (System.Collections.Generic.KeyNotFoundException ex)
-			{
-				Debug.LogError(in_RowID + " not found: " + ex.Message);
-			}
-			return genRow;
-		}
-
-		public LevelsRow GetRow(Levels.rowIds in_RowID)
-		{
-			LevelsRow spreadSheetRow = null;
-			try
-			{
-				spreadSheetRow = Rows[(int)in_RowID];
-			}
-			catch (System.Collections.Generic.KeyNotFoundException ex)
-			{
-				Debug.LogError(in_RowID + " not found: " + ex.Message);
-			}
-			return spreadSheetRow;
-		}
-
-		public LevelsRow GetRow(string in_RowString)
-		{
-			LevelsRow spreadSheetRow = null;
-			try
-			{
-				spreadSheetRow = Rows[(int)(Levels.rowIds)Enum.Parse(typeof(Levels.rowIds), in_RowString)];
-			}
-			catch (System.ArgumentException)
-			{
-				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
-			}
-			return spreadSheetRow;
 		}
 
 		class NestedLevels

@@ -9,7 +9,7 @@ namespace Google2u
 	/// One chat message. MessageType is "Send", "Reply", "Image" or "Stamp".
 	/// </summary>
 	[Serializable]
-	public class LinesRow : IGoogle2uRow
+	public class LinesRow
 	{
 		public int _LineID;
 		public string _EventType;
@@ -40,97 +40,15 @@ namespace Google2u
 			_MessageType = __MessageType.Trim();
 			_MessageValue = __MessageValue.Trim();
 		}
-
-		public int Length
-		{
-			get
-			{
-				return 5;
-			}
-		}
-
-		public string this [int i]
-		{
-			get
-			{
-				return GetStringDataByIndex(i);
-			}
-		}
-
-		public string GetStringDataByIndex( int index )
-		{
-			string retVal = string.Empty;
-			switch(index) 
-			{
-				case 0: retVal = _LineID.ToString(); break;
-				case 1: retVal = _EventType.ToString(); break;
-				case 2: retVal = _EventValue.ToString(); break;
-				case 3: retVal = _MessageType.ToString(); break;
-				case 4: retVal = _MessageValue.ToString(); break;
-			}
-			return retVal;
-		}
-
-		public string GetStringData( string colID )
-		{
-			string retVal = string.Empty;
-			switch(colID) 
-			{
-				case "LineID": retVal = _LineID.ToString(); break;
-				case "EventType": retVal = _EventType.ToString(); break;
-				case "EventValue": retVal = _EventValue.ToString(); break;
-				case "MessageType": retVal = _MessageType.ToString(); break;
-				case "MessageValue": retVal = _MessageValue.ToString(); break;
-			}
-			return retVal;
-		}
-
-		public override string ToString()
-		{
-			string retVal = string.Empty;
-			retVal += "{LineID : " + _LineID.ToString() + "} ";
-			retVal += "{EventType : " + _EventType.ToString() + "} ";
-			retVal += "{EventValue : " + _EventValue.ToString() + "} ";
-			retVal += "{MessageType : " + _MessageType.ToString() + "} ";
-			retVal += "{MessageValue : " + _MessageValue.ToString() + "} ";
-			return retVal;
-		}
 	}
 
 	/// <summary>
 	/// Chat messages from the girl, grouped by event type and value ("Level" 2-10, "Items" 11-15,
 	/// "Event" 16-23, "Special" 24-29). Image values are illust IDs and Stamp values stamp numbers.
 	/// </summary>
-	public sealed class Lines : IGoogle2uDB
+	public sealed class Lines
 	{
-		public string[] rowNames = new string[]{
-			"ID_1", "ID_2", "ID_3", "ID_4", "ID_5", "ID_6", "ID_7", "ID_8", "ID_9", "ID_10",
-			"ID_11", "ID_12", "ID_13", "ID_14", "ID_15", "ID_16", "ID_17", "ID_18", "ID_19", "ID_20",
-			"ID_21", "ID_22", "ID_23", "ID_24", "ID_25", "ID_26", "ID_27", "ID_28", "ID_29", "ID_30",
-			"ID_31", "ID_32", "ID_33", "ID_34", "ID_35", "ID_36", "ID_37", "ID_38", "ID_39", "ID_40",
-			"ID_41", "ID_42", "ID_43", "ID_44", "ID_45", "ID_46", "ID_47", "ID_48", "ID_49", "ID_50",
-			"ID_51", "ID_52", "ID_53", "ID_54", "ID_55", "ID_56", "ID_57", "ID_58", "ID_59", "ID_60",
-			"ID_61", "ID_62", "ID_63", "ID_64", "ID_65", "ID_66", "ID_67", "ID_68", "ID_69", "ID_70",
-			"ID_71", "ID_72", "ID_73", "ID_74", "ID_75", "ID_76", "ID_77", "ID_78", "ID_79", "ID_80",
-			"ID_81", "ID_82", "ID_83", "ID_84", "ID_85", "ID_86", "ID_87", "ID_88", "ID_89", "ID_90",
-			"ID_91", "ID_92", "ID_93", "ID_94", "ID_95", "ID_96", "ID_97", "ID_98", "ID_99", "ID_100",
-			"ID_101", "ID_102",
-		};
 		public List<LinesRow> Rows = new List<LinesRow>();
-		public enum rowIds
-		{
-			ID_1, ID_2, ID_3, ID_4, ID_5, ID_6, ID_7, ID_8, ID_9, ID_10,
-			ID_11, ID_12, ID_13, ID_14, ID_15, ID_16, ID_17, ID_18, ID_19, ID_20,
-			ID_21, ID_22, ID_23, ID_24, ID_25, ID_26, ID_27, ID_28, ID_29, ID_30,
-			ID_31, ID_32, ID_33, ID_34, ID_35, ID_36, ID_37, ID_38, ID_39, ID_40,
-			ID_41, ID_42, ID_43, ID_44, ID_45, ID_46, ID_47, ID_48, ID_49, ID_50,
-			ID_51, ID_52, ID_53, ID_54, ID_55, ID_56, ID_57, ID_58, ID_59, ID_60,
-			ID_61, ID_62, ID_63, ID_64, ID_65, ID_66, ID_67, ID_68, ID_69, ID_70,
-			ID_71, ID_72, ID_73, ID_74, ID_75, ID_76, ID_77, ID_78, ID_79, ID_80,
-			ID_81, ID_82, ID_83, ID_84, ID_85, ID_86, ID_87, ID_88, ID_89, ID_90,
-			ID_91, ID_92, ID_93, ID_94, ID_95, ID_96, ID_97, ID_98, ID_99, ID_100,
-			ID_101, ID_102,
-		}
 		private Lines()
 		{
 			Rows.Add(new LinesRow("ID_1", "1", "Level", "2", "Send", "店長！化粧品ありがとう！"));
@@ -243,62 +161,6 @@ namespace Google2u
 			{
 				return NestedLines.instance;
 			}
-		}
-
-		public IGoogle2uRow GetGenRow(string in_RowString)
-		{
-			IGoogle2uRow genRow = null;
-			try
-			{
-				genRow = Rows[(int)(Lines.rowIds)Enum.Parse(typeof(Lines.rowIds), in_RowString)];
-			}
-			catch (System.ArgumentException)
-			{
-				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
-			}
-			return genRow;
-		}
-
-		public IGoogle2uRow GetGenRow(Lines.rowIds in_RowID)
-		{
-			IGoogle2uRow genRow = null;
-			try
-			{
-				genRow = Rows[(int)in_RowID];
-			}
-			catch (System.Collections.Generic.KeyNotFoundException ex)
-			{
-				Debug.LogError(in_RowID + " not found: " + ex.Message);
-			}
-			return genRow;
-		}
-
-		public LinesRow GetRow(Lines.rowIds in_RowID)
-		{
-			LinesRow spreadSheetRow = null;
-			try
-			{
-				spreadSheetRow = Rows[(int)in_RowID];
-			}
-			catch (System.Collections.Generic.KeyNotFoundException ex)
-			{
-				Debug.LogError(in_RowID + " not found: " + ex.Message);
-			}
-			return spreadSheetRow;
-		}
-
-		public LinesRow GetRow(string in_RowString)
-		{
-			LinesRow spreadSheetRow = null;
-			try
-			{
-				spreadSheetRow = Rows[(int)(Lines.rowIds)Enum.Parse(typeof(Lines.rowIds), in_RowString)];
-			}
-			catch (System.ArgumentException)
-			{
-				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
-			}
-			return spreadSheetRow;
 		}
 
 		class NestedLines

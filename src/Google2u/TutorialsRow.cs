@@ -51,36 +51,6 @@ namespace Google2u
 			_Name = __Name.Trim();
 		}
 
-		public int Length
-		{
-			get
-			{
-				return 5;
-			}
-		}
-
-		public string this [int i]
-		{
-			get
-			{
-				return GetStringDataByIndex(i);
-			}
-		}
-
-		public string GetStringDataByIndex( int index )
-		{
-			string retVal = string.Empty;
-			switch(index) 
-			{
-				case 0: retVal = _TutorialID.ToString(); break;
-				case 1: retVal = _Text.ToString(); break;
-				case 2: retVal = _Scene.ToString(); break;
-				case 3: retVal = _Step.ToString(); break;
-				case 4: retVal = _Name.ToString(); break;
-			}
-			return retVal;
-		}
-
 		public string GetStringData( string colID )
 		{
 			string retVal = string.Empty;
@@ -92,17 +62,6 @@ namespace Google2u
 				case "Step": retVal = _Step.ToString(); break;
 				case "Name": retVal = _Name.ToString(); break;
 			}
-			return retVal;
-		}
-
-		public override string ToString()
-		{
-			string retVal = string.Empty;
-			retVal += "{TutorialID : " + _TutorialID.ToString() + "} ";
-			retVal += "{Text : " + _Text.ToString() + "} ";
-			retVal += "{Scene : " + _Scene.ToString() + "} ";
-			retVal += "{Step : " + _Step.ToString() + "} ";
-			retVal += "{Name : " + _Name.ToString() + "} ";
 			return retVal;
 		}
 	}
