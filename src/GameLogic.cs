@@ -1097,11 +1097,11 @@ public class GameLogic : MonoBehaviour {
 	void ProductsCall (float seconds)
 	{
 		// Catch-up after a pause: products arrive on a fixed 9.5 s cycle, and ProductCallTimeCount
-		// is treated here as the time already elapsed in the current cycle. Example: count 2.0 and
-		// seconds 30 give 30 - 7.5 = 22.5 left over, so 1 + (int)(22.5 / 9.5) = 3 products are
-		// placed and the count becomes 22.5 % 9.5 = 3.5.
-		if (seconds >= 9.5f - SystemManager.SaveData.TableData.ProductCallTimeCount) {
-			seconds -= 9.5f - SystemManager.SaveData.TableData.ProductCallTimeCount;
+		// is the time left until the next one, as the per-frame countdown keeps it. Example: count
+		// 7.5 and seconds 30 give 30 - 7.5 = 22.5 left over, so 1 + (int)(22.5 / 9.5) = 3 products
+		// are placed and the count becomes 9.5 - 22.5 % 9.5 = 6.
+		if (seconds >= SystemManager.SaveData.TableData.ProductCallTimeCount) {
+			seconds -= SystemManager.SaveData.TableData.ProductCallTimeCount;
 			var num = (9.5f <= seconds) ? 1 + (int)(seconds / 9.5f) : 1;
 			for (int i = 0; i < num; i++) {
 				RandomSetProduct ();
@@ -1110,9 +1110,9 @@ public class GameLogic : MonoBehaviour {
 				if (!this.areaIndexNode.ContainsValue(true))
 					break;
 			}
-			// Carries the unused part of the last cycle forward. When the pause is shorter than
-			// the remaining cycle, this branch is skipped and the count is left unchanged.
-			SystemManager.SaveData.TableData.ProductCallTimeCount = seconds % 9.5f;
+			// Carries the rest of the last cycle forward. When the pause is shorter than the
+			// remaining cycle, this branch is skipped and the count is left unchanged.
+			SystemManager.SaveData.TableData.ProductCallTimeCount = 9.5f - seconds % 9.5f;
 		}
 	}
 

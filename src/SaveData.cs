@@ -483,20 +483,19 @@ public class SaveData
                 else
                     this.TableData.CustomerChangeTimeCount = changeTimeCount;
             }
-            // Items are added in 9.5-second cycles, and ProductCallTimeCount is compared as the
-            // part of the current cycle already used. The constructor's 9.5 makes the threshold 0,
-            // so any absence qualifies.
-            if (loginSec >= 9.5f - this.TableData.ProductCallTimeCount)
+            // Items are added in 9.5-second cycles, and ProductCallTimeCount is the time left
+            // until the next one, as the per-frame countdown keeps it.
+            if (loginSec >= this.TableData.ProductCallTimeCount)
             {
                 var emptyIndexes = Enumerable.Range(0, this.CurrentShop()._TableSize).ToList();
                 foreach(var item in this.TableData.TableItems)
                 {
                     emptyIndexes.Remove(item.AreaIndex);
                 }
-                // Example: with a count of 3.5 and 30 s away, the first item takes 6 s and leaves
-                // 24. The loop then runs 1 + 2 = 3 times, capped by free seats, and 24 % 9.5 = 5
-                // is stored back.
-                loginSec -= 9.5f - this.TableData.ProductCallTimeCount;
+                // Example: with a count of 6 and 30 s away, the first item takes 6 s and leaves
+                // 24. The loop then runs 1 + 2 = 3 times, capped by free seats, and 9.5 - 24 % 9.5
+                // = 4.5 is stored back.
+                loginSec -= this.TableData.ProductCallTimeCount;
                 var loop = 1 + (int)(loginSec / 9.5f);
                 for(var i = 0; i < loop; i++)
                 {
@@ -510,7 +509,7 @@ public class SaveData
                     this.TableData.TableItems.Add(new TableItem() { AreaIndex = index, ProductID = productID });
                     emptyIndexes.Remove(index);
                 }
-                var changeTime = loginSec % 9.5f;
+                var changeTime = 9.5f - loginSec % 9.5f;
                 this.TableData.ProductCallTimeCount = changeTime;
             }
         }

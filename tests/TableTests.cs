@@ -389,18 +389,25 @@ public class TableTests
 		Engine.RunSeconds(1);
 		Assert.Equal(9f, SD.TableData.ProductCallTimeCount);
 		Engine.Pause(false);
+		Assert.Equal(tiles, Tiles);
+		SD.TableData.ProductCallTimeCount = 0.5f;
+		Engine.Pause(true);
+		Engine.RunSeconds(1);
+		Engine.Pause(false);
 		Assert.Equal(tiles + 1, Tiles);
+		Assert.InRange(SD.TableData.ProductCallTimeCount, 8.5f, 9f);
 		Assert.Empty(Engine.Errors);
 	}
 
 	/// <summary>A cold start takes the time away off the customer timer: a timer under 20 s keeps
-	/// at least 5 s, a longer one at least 20 s; a long absence fills the table.</summary>
+	/// at least 5 s, a longer one at least 20 s; the time away places a product each 9.5 s once the
+	/// product timer has run out, and a long absence fills the table.</summary>
 	[Theory]
-	[InlineData(100f, 100, 20f, true)]
-	[InlineData(10f, 100, 5f, true)]
-	[InlineData(15f, 5, 10f, false)]
-	[InlineData(200f, 30, 170f, false)]
-	public void ColdStartTakesTheTimeAwayOffTheTimerWithItsFloors(float timer, int secondsAway, float expected, bool full)
+	[InlineData(100f, 100, 20f, 10)]
+	[InlineData(10f, 100, 5f, 10)]
+	[InlineData(15f, 5, 10f, 0)]
+	[InlineData(200f, 30, 170f, 3)]
+	public void ColdStartTakesTheTimeAwayOffTheTimerWithItsFloors(float timer, int secondsAway, float expected, int tiles)
 	{
 		Play.BootReturning(s => {
 			Calm(s);
@@ -409,7 +416,7 @@ public class TableTests
 			s.LoginData.LastLoginDateTime = DateTime.Now.AddSeconds(-secondsAway);
 		});
 		Assert.InRange(SD.TableData.CustomerChangeTimeCount, expected - 3, expected - 1);
-		Assert.Equal(full, Tiles == 10);
+		Assert.Equal(tiles, Tiles);
 		Assert.Empty(Engine.Errors);
 	}
 
