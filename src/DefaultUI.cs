@@ -321,7 +321,7 @@ public class DefaultUI : MonoBehaviour
 
             // The timestamp query string gives each request a distinct URL, so no cached copy is
             // served.
-            SystemManager.NetworkConnection("https://info.example/info/information.json?ts=" + DateTime.Now.ToString("yyMMddhhmmss"),
+            SystemManager.NetworkConnection("https://info.example/info/information.json?ts=" + DateTime.Now.ToString("yyMMddHHmmss"),
             // 成功
             (www) =>
             {
@@ -338,7 +338,7 @@ public class DefaultUI : MonoBehaviour
                 {
                     // The same timestamp suffix is added to the page URL. http is also upgraded to
                     // https.
-                    var url = data["url"] + "?ts=" + DateTime.Now.ToString("yyMMddhhmmss");
+                    var url = data["url"] + "?ts=" + DateTime.Now.ToString("yyMMddHHmmss");
                     url = url.Replace("http://", "https://");
 
                     // The "review" value is parsed as an int and stored for other code to read. A
@@ -378,6 +378,11 @@ public class DefaultUI : MonoBehaviour
                         webViewPanel.ShowWeb(url, true, false, true, Close);
                         webViewPanel._webView.AutoWebViewInsets(MenuCanvas, 485, 0, new Vector2(900, 850));
                     }
+                }
+                else
+                {
+                    // A reply that is not the notice's object is a failed request.
+                    SystemManager.ShowNetWorkErrorDialog(string.Empty, Close);
                 }
             },
             // エラー

@@ -40,8 +40,8 @@ public class FadeManager : SingletonMonoBehaviour<FadeManager>
 
         if (Application.HasProLicense()) {
             var ao = SceneManager.LoadSceneAsync(scene);
-            ao.priority = 0;
             if (ao != null) {
+                ao.priority = 0;
                 while (!ao.isDone) {
                     yield return null;
                 }

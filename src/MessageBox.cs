@@ -42,8 +42,9 @@ public class MessageBox : MonoBehaviour
     void Start()
     {
         // pingPong swings the value between 1 and -1 every half second; ArrowAnimation adds it to
-        // y each frame, so the arrow bobs up and down instead of settling.
-        iTween.ValueTo(btnNextArrow.gameObject, iTween.Hash("from", 1.0f, "to", -1.0f, "islocal", true, "time", 0.5f, "onupdate", "ArrowAnimation", "onupdatetarget", gameObject, "looptype", iTween.LoopType.pingPong));
+        // y each frame. The easing is linear, so each swing's steps cancel out and the arrow bobs
+        // up and down instead of drifting.
+        iTween.ValueTo(btnNextArrow.gameObject, iTween.Hash("from", 1.0f, "to", -1.0f, "islocal", true, "time", 0.5f, "onupdate", "ArrowAnimation", "onupdatetarget", gameObject, "looptype", iTween.LoopType.pingPong, "easeType", iTween.EaseType.linear));
     }
 
     /// <summary>

@@ -209,7 +209,7 @@ public class ProductMenuDetail : MonoBehaviour
         // changes.
         if (_product.GetCurrentLevel() == 0)
         {
-            txtStatus.text = Google2uStringLocalize.GetLocalize(rowIds.GoodsArriving);
+            txtStatus.text = Google2uStringLocalize.GetLocalize(rowIds.GoodsArrived);
 
             if (_product._Type == 1)
                 imgDrinkProductShadow.gameObject.SetActive(false);
@@ -299,11 +299,10 @@ public class ProductMenuDetail : MonoBehaviour
 
         }
 
-        // Customer 9 is left out of the snapshot, while the comparison list filters on _Enable
-        // instead.
+        // The snapshot takes the same customers as the comparison list above.
         releasedCustomers = Customers.Instance.Rows.FindAll((CustomersRow row) => {
             bool isCustomerReleased = true;
-            return row._CustomerID != 9 && row.IsCustomerOn() == isCustomerReleased;
+            return row._Enable && row.IsCustomerOn() == isCustomerReleased;
         });
     }
 

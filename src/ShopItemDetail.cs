@@ -68,7 +68,9 @@ public class ShopItemDetail : MonoBehaviour
             });
         }
 
-        // During the shop-upgrade tutorial the close button is hidden so the player must upgrade.
+        // During the shop-upgrade tutorial the close button is hidden so the player must upgrade;
+        // at any other time it shows.
+        btnClose.gameObject.SetActive(true);
         if (TutorialManager.GetScene() == TutorialManager.Scene.ShopUpgrade)
         {
             btnClose.gameObject.SetActive(false);

@@ -69,8 +69,8 @@ public class ShoppingItems : PopupMenuBase {
 		if (SystemManager.SaveData.AppealLevel == 10) {
 			// At charm level 10 the second tab is preselected; the flag lets OnClickChange skip
 			// its click sound for this programmatic toggle.
-			toggleTabs[1].isOn = true;
 			isLevelMaxChanging = true;
+			toggleTabs[1].isOn = true;
 		}
 	}
 

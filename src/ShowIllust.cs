@@ -81,6 +81,7 @@ public class ShowIllust : MonoBehaviour {
 		txtOverMessage.gameObject.SetActive(false);
 		switch (_style) {
 		case Style.BirthDay:
+		default:
 			ShowIllustRollingAnimation();
 			break;
 		case Style.TargetAmount_1:

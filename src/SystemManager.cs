@@ -480,7 +480,10 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
 				saveData.ResumeTableItems();
 			}
 		}
-		catch(Exception) {
+		catch(Exception e) {
+			// An unreadable save is kept beside the new one that Start then writes, so it is not lost.
+			Debug.LogError(e);
+			File.Copy(GetSaveDataPath(), GetSaveDataPath() + ".bak", true);
 		}
 			
 		Instance.mSaveData = saveData;

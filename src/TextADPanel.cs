@@ -27,8 +27,9 @@ public class TextADPanel : MonoBehaviour {
 		// the last.
 		int count = PlayerPrefs.GetInt("PrefKey.TextADIndex", 0);
 		List<TextADsRow> textAD = TextADs.Instance.Rows.FindAll(row => row._OS == Platform.OS);
-		// The list must be non-empty, and a stored index beyond the list, say after the table
-		// shrinks, is out of range.
+		// The list must be non-empty. A stored index beyond the list, say after the table shrinks,
+		// starts the rotation over.
+		if (count >= textAD.Count) count = 0;
 		var todayTextAD = textAD[count];
 		txtValue.text = todayTextAD._Value;
 		url = todayTextAD._URL;

@@ -438,10 +438,12 @@ public class Welletec8ADV : Welletec.Singleton.SingletonMono<Welletec8ADV>
     }
 
     /// <summary>
-    /// Interstitial load failures use the same FailedPlaying string as the rewarded path.
+    /// Interstitial load failures use the same FailedPlaying string as the rewarded path. The
+    /// failed ad is dropped so the next IntersAdReady loads a new one.
     /// </summary>
     public void HandleAdLoadFailed(object sender, AdLoadFailedEventArgs args)
     {
+        interstitialAd = null;
         InterstitialAdCallBack("FailedPlaying");
     }
 

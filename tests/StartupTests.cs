@@ -35,11 +35,12 @@ public class StartupTests
 		Assert.Equal(TutorialManager.Scene.FirstIntro, TutorialManager.GetScene());
 		Assert.False(PlayerPrefs.HasKey("PrefKey.Informations"));
 		Assert.DoesNotContain("not a save", File.ReadAllText(SystemManager.GetSaveDataPath()));
+		Assert.Equal("not a save\n", File.ReadAllText(SystemManager.GetSaveDataPath() + ".bak"));
 		SystemManager.LoadingSaveData();
 		Assert.Equal(0, SystemManager.SaveData.Money);
 		Play.Tap("同意");
 		Play.Until(() => Engine.ActiveScene == "intro");
-		Assert.Empty(Engine.Errors);
+		Assert.Single(Engine.Errors);
 	}
 
 	[Fact]
@@ -175,5 +176,19 @@ public class StartupTests
 		Play.Until(() => (shown |= Player.Find("OnClickShowAD") != null) || InGame());
 		Assert.False(shown);
 		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void TextAdIndexBeyondTheTableStartsTheRotationOver()
+	{
+		Play.BootReturning(save => PlayerPrefs.SetInt("PrefKey.TextADIndex", 5), daily: true);
+		Play.Until(NewsShown);
+		UnityEngine.Random.InitState(1);
+		Play.Tap("OnClickClose");
+		Play.Until(() => Player.Find("OnClickShowAD") != null);
+		Assert.Contains("▼課金しても絶対損しない！めちゃくちゃ面白いゲーム10選", Player.Screen());
+		Assert.Equal(1, PlayerPrefs.GetInt("PrefKey.TextADIndex"));
+		Play.Tap("OnClickClose");
+		Play.Until(InGame);
 	}
 }

@@ -132,7 +132,7 @@ namespace Google2u
 				case 2:temp_string_value = _Description.ToString(); break;
 				case 3:temp_string_value = _Object.ToString(); break;
 				case 4:temp_string_value = _MustLevel.ToString(); break;
-				case 5:temp_string_value = _MustProducts.ToString(); break;
+				case 5:temp_string_value = string.Join(",", _MustProducts); break;
 				case 6:temp_string_value = _Enable.ToString(); break;
 			}
 			
@@ -152,7 +152,7 @@ namespace Google2u
 				case "Description": temp_string_value = _Description.ToString(); break;
 				case "Object": temp_string_value = _Object.ToString(); break;
 				case "MustLevel": temp_string_value = _MustLevel.ToString(); break;
-				case "MustProducts": temp_string_value = _MustProducts.ToString(); break;
+				case "MustProducts": temp_string_value = string.Join(",", _MustProducts); break;
 				case "Enable": temp_string_value = _Enable.ToString(); break;
 			}
 			
@@ -168,7 +168,7 @@ namespace Google2u
 			outputtemp += "{Description : "+ _Description.ToString() +"} ";
 			outputtemp += "{Object : "+ _Object.ToString() +"} ";
 			outputtemp += "{MustLevel : "+ _MustLevel.ToString() +"} ";
-			outputtemp += "{MustProducts : "+ _MustProducts.ToString() +"} ";
+			outputtemp += "{MustProducts : "+ string.Join(",", _MustProducts) +"} ";
 			outputtemp += "{Enable : "+ _Enable.ToString() +"} ";
 
 			
