@@ -265,7 +265,7 @@ public class GameLogic : MonoBehaviour {
 	}
 
 	void ShowPRApps () {
-		SystemManager.NetworkConnection ("https://apps.example/json/app_pr.json?ts=" + DateTime.Now.ToString ("yyMMddhhmmss"), (www) => {
+		SystemManager.NetworkConnection ("https://apps.example/json/app_pr.json?ts=" + DateTime.Now.ToString ("yyMMddHHmmss"), (www) => {
 			Debug.Log (www.text);
 			var json = Json.Deserialize (www.text) as IDictionary;
 			if (json ["is_show"] as string == "1") {
