@@ -151,14 +151,21 @@ public class StartupTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	[Fact]
-	public void TextAdShowsTheNextRowOpensItsUrlAndCanBeHiddenForTheDay()
+	/// <summary>A returning player with the saved text ad index closes today's news; the draw shows the text ad.</summary>
+	static string OpenTextAd(int index)
 	{
-		var data = Play.BootReturning(save => PlayerPrefs.SetInt("PrefKey.TextADIndex", 1), daily: true);
+		var data = Play.BootReturning(save => PlayerPrefs.SetInt("PrefKey.TextADIndex", index), daily: true);
 		Play.Until(NewsShown);
 		UnityEngine.Random.InitState(1);
 		Play.Tap("OnClickClose");
 		Play.Until(() => Player.Find("OnClickShowAD") != null);
+		return data;
+	}
+
+	[Fact]
+	public void TextAdShowsTheNextRowOpensItsUrlAndCanBeHiddenForTheDay()
+	{
+		var data = OpenTextAd(1);
 		Assert.Contains("▼Androidユーザー必見！課金しなくても楽しめるゲーム10選！", Player.Screen());
 		Assert.Equal(0, PlayerPrefs.GetInt("PrefKey.TextADIndex"));
 		Play.Tap("OnClickShowAD");
@@ -181,11 +188,7 @@ public class StartupTests
 	[Fact]
 	public void TextAdIndexBeyondTheTableStartsTheRotationOver()
 	{
-		Play.BootReturning(save => PlayerPrefs.SetInt("PrefKey.TextADIndex", 5), daily: true);
-		Play.Until(NewsShown);
-		UnityEngine.Random.InitState(1);
-		Play.Tap("OnClickClose");
-		Play.Until(() => Player.Find("OnClickShowAD") != null);
+		OpenTextAd(5);
 		Assert.Contains("▼課金しても絶対損しない！めちゃくちゃ面白いゲーム10選", Player.Screen());
 		Assert.Equal(1, PlayerPrefs.GetInt("PrefKey.TextADIndex"));
 		Play.Tap("OnClickClose");
