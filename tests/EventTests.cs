@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Utilities;
 using Xunit;
 
-/// <summary>Issue 9: special events, the review and quit prompts, banner and menu interstitial.</summary>
+/// <summary>Special events, the review and quit prompts, banner and menu interstitial.</summary>
 public class EventTests
 {
 	const string SisterApp = "com.norrevo.hostesses";

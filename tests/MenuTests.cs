@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Utilities;
 using Xunit;
 
-/// <summary>The menus of the "game" scene (J22-J31), opened from their buttons as a player does.</summary>
+/// <summary>The menus of the "game" scene, opened from their buttons as a player does.</summary>
 public class MenuTests
 {
 	[Fact]

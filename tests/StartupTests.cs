@@ -5,7 +5,7 @@ using Start;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 5: language, save, loading, routing, news, tips and text ad at the start.</summary>
+/// <summary>Language, save, loading, routing, news, tips and text ad at the start.</summary>
 public class StartupTests
 {
 	static bool InGame() { return Engine.ActiveScene == "game"; }

@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The table of the "game" scene after the tutorial (issue 7: J10-J21, J39, J44).</summary>
+/// <summary>The table of the "game" scene after the tutorial.</summary>
 public class TableTests
 {
 	/// <summary>A new process starts with no menu open; a menu left open by an earlier test stays in this static.</summary>

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using Scene = TutorialManager.Scene;
 
-/// <summary>The intro (J08) and the in-game tutorial (J09), played by the player's own taps.</summary>
+/// <summary>The intro and the in-game tutorial, played by the player's own taps.</summary>
 public class TutorialTests
 {
 	static string Boot(string data = null) { return Play.Boot(data: data); }
