@@ -27,7 +27,7 @@ public class DefaultDialog : MonoBehaviour {
 	public Button btnEvents;
 	public Text txtEvents;
 
-	private bool isFinishShown;
+	private bool isShowing;
 
 	/// <summary>
 	/// The setter wraps the given callback so that the dialog always dismisses itself after the
@@ -54,7 +54,7 @@ public class DefaultDialog : MonoBehaviour {
 	public static DefaultDialog Instantiate(DialogStyle style = DialogStyle.YesNo, string title = ""){
 		// Unity's Object.Instantiate is called with the prefab argument, so this static method
 		// does not call itself.
-		GameObject dialog = (GameObject)Instantiate(DialogManager.DefaultDialogPrefab());
+		GameObject dialog = Instantiate(DialogManager.DefaultDialogPrefab());
 		DefaultDialog defaultDialog = dialog.GetComponent<DefaultDialog>();
 		// The style is set before the title because SetStyle also writes the localized button
 		// texts.
@@ -151,7 +151,7 @@ public class DefaultDialog : MonoBehaviour {
 	public void Show(){
 		// Dismiss clears this flag, so ShowFinished only removes the dialog when Show has not been
 		// called again after the dismiss.
-		isFinishShown = true;
+		isShowing = true;
 		DialogManager.Show(this.gameObject);
 		
 		// Starting from zero scale makes the dialog pop open with an easeOutBack overshoot.
@@ -166,7 +166,7 @@ public class DefaultDialog : MonoBehaviour {
 		// animation.
 		btnYes.enabled = false;
 		btnNo.enabled = false;
-		isFinishShown = false;
+		isShowing = false;
 		// Any running open tween is stopped so that it does not fight the close tween.
 		if(dialogFrame.GetComponent<iTween>())
 			dialogFrame.GetComponent<iTween>().enabled = false;
@@ -178,7 +178,7 @@ public class DefaultDialog : MonoBehaviour {
 	/// Shows the finished.
 	/// </summary>
 	public void ShowFinished(){
-		if ( !isFinishShown )
+		if ( !isShowing )
 		{
 			DialogManager.Dismiss(this.gameObject);
 		}
