@@ -25,17 +25,17 @@ public class TextADPanel : MonoBehaviour {
 
 		// The stored index rotates through this platform's ads, one per Show, wrapping to 0 after
 		// the last.
-		int count = PlayerPrefs.GetInt("PrefKey.TextADIndex", 0);
-		List<TextADsRow> textAD = TextADs.Instance.Rows.FindAll(row => row._OS == Platform.OS);
+		int index = PlayerPrefs.GetInt("PrefKey.TextADIndex", 0);
+		List<TextADsRow> textADs = TextADs.Instance.Rows.FindAll(row => row._OS == Platform.OS);
 		// The list must be non-empty. A stored index beyond the list, say after the table shrinks,
 		// starts the rotation over.
-		if (count >= textAD.Count) count = 0;
-		var todayTextAD = textAD[count];
+		if (index >= textADs.Count) index = 0;
+		var todayTextAD = textADs[index];
 		txtValue.text = todayTextAD._Value;
 		url = todayTextAD._URL;
 
-		if (count < textAD.Count - 1) {
-			PlayerPrefs.SetInt("PrefKey.TextADIndex", count + 1);
+		if (index < textADs.Count - 1) {
+			PlayerPrefs.SetInt("PrefKey.TextADIndex", index + 1);
 		} else {
 			PlayerPrefs.SetInt("PrefKey.TextADIndex", 0);
 		}
