@@ -92,9 +92,9 @@ public class MessageBox : MonoBehaviour
 
     void ArrowAnimation(float value)
     {
-        var vector3 = btnNextArrow.transform.localPosition;
-        vector3.y += value;
-        btnNextArrow.transform.localPosition = vector3;
+        var position = btnNextArrow.transform.localPosition;
+        position.y += value;
+        btnNextArrow.transform.localPosition = position;
     }
 
     /// <summary>
