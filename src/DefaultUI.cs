@@ -226,7 +226,7 @@ public class DefaultUI : MonoBehaviour
         SystemManager.ADF.hideBannerAd(1);
     }
 
-    private void OnLoadBegine(UniWebView webView, string loadingUrl)
+    private void OnLoadBegin(UniWebView webView, string loadingUrl)
     {
         // The check uses 0 < IndexOf, so a match at index 0 is ignored. Matching URLs open in the
         // external browser and the in-view load is stopped.
@@ -243,14 +243,14 @@ public class DefaultUI : MonoBehaviour
     /// <param name="Close"></param>
     public static void ShowTips(Action Close = null)
     {
-        // ShowPR runs first with si false. The tips panel is then shown only from its close
+        // ShowPR runs first with forceShow false. The tips panel is then shown only from its close
         // callback, so two panels can appear one after the other.
         ShowPR(()=>{
             if (SystemManager.CanShowTips())
             {
-                var tipsPannel = Instantiate<TipsViewPanel>(_instance.TipsViewPanelPrefab);
-                tipsPannel.Show(_instance.menuCanvas,false);
-                tipsPannel.Close = Close;
+                var tipsPanel = Instantiate<TipsViewPanel>(_instance.TipsViewPanelPrefab);
+                tipsPanel.Show(_instance.menuCanvas,false);
+                tipsPanel.Close = Close;
             }
             else if(Close!=null)
             {
@@ -263,22 +263,22 @@ public class DefaultUI : MonoBehaviour
     /// PRを表示する
     /// </summary>
     /// <param name="Close"></param>
-    /// <param name="si">条件に関係なく黒背景で表示するかどうか</param>
-    public static void ShowPR(Action Close = null, bool si = false)
+    /// <param name="forceShow">条件に関係なく黒背景で表示するかどうか</param>
+    public static void ShowPR(Action Close = null, bool forceShow = false)
     {   
-        if (si || SystemManager.CanShowTips())
+        if (forceShow || SystemManager.CanShowTips())
         {
-            var tipsPannel = Instantiate<TipsViewPanel>(_instance.TipsViewPanelPrefab);
-            tipsPannel.Show(_instance.menuCanvas, true);
+            var tipsPanel = Instantiate<TipsViewPanel>(_instance.TipsViewPanelPrefab);
+            tipsPanel.Show(_instance.menuCanvas, true);
 
-            if (si)
+            if (forceShow)
             {
-                // With si, the panel's background is forced to opaque black and the CanShowTips
+                // With forceShow, the panel's background is forced to opaque black and the CanShowTips
                 // check is skipped.
-                tipsPannel.GetComponent<Image>().color = new Color(0, 0, 0, 1);
+                tipsPanel.GetComponent<Image>().color = new Color(0, 0, 0, 1);
             }
 
-            tipsPannel.Close = Close;
+            tipsPanel.Close = Close;
         }
         else if (Close != null)
         {
@@ -1023,8 +1023,8 @@ public class DefaultUI : MonoBehaviour
         if (FindObjectOfType<Settings>() == null)
         {
             _OpenMenu(true, true);
-            var settins = (Instantiate<Settings>(_instance.SettingsPrefab)).GetComponent<Settings>();
-            settins.Show();
+            var settings = (Instantiate<Settings>(_instance.SettingsPrefab)).GetComponent<Settings>();
+            settings.Show();
         }
     }
 
@@ -1045,13 +1045,13 @@ public class DefaultUI : MonoBehaviour
     /// <summary>
     /// ログインボーナスの表示
     /// </summary>
-    public static void ShowLoginBonus(Action onCmpletion)
+    public static void ShowLoginBonus(Action onCompletion)
     {
         if (FindObjectOfType<LoginBonusPanel>() == null)
         {
             _OpenMenu(false, false);
             var bonusPanel = (Instantiate<LoginBonusPanel>(_instance.LoginBonusPanelPref)).GetComponent<LoginBonusPanel>();
-            bonusPanel.Show(onCmpletion);
+            bonusPanel.Show(onCompletion);
         }
     }
 
@@ -1235,9 +1235,9 @@ public class DefaultUI : MonoBehaviour
         {
             // A copy of the list is iterated, because each ResetSpotlightUI call removes an
             // element from spotLightObjects.
-            new List<GameObject>(spotLightObjects).ForEach(obje =>
+            new List<GameObject>(spotLightObjects).ForEach(obj =>
                 {
-                    ResetSpotlightUI(obje);
+                    ResetSpotlightUI(obj);
                 });
         }
     }
