@@ -353,7 +353,7 @@ public class DefaultUI : MonoBehaviour
                     {
                         // The splash is shown only when "show_splash" is exactly "1". Otherwise
                         // Close runs at once and no panel opens.
-                        var show = int.Parse(data["show_splash"] as string) == 1 ? true : false;
+                        var show = int.Parse(data["show_splash"] as string) == 1;
                         if(!show)
                         {
                             if (Close != null)
@@ -365,7 +365,7 @@ public class DefaultUI : MonoBehaviour
 
                         // "close" equal to "1" lets the splash panel be closed. The non-splash
                         // panel below always passes true.
-                        var close = int.Parse(data["close"] as string) == 1 ? true : false;
+                        var close = int.Parse(data["close"] as string) == 1;
                         WebViewPanel webViewPanel = Instantiate<WebViewPanel>(_instance.WebViewPanelPrefab);
                         webViewPanel.ShowWeb(url, close, true, true, Close);
                         // The splash view is 900×750. The non-splash view below is 900×850 at the
@@ -1249,18 +1249,11 @@ public class DefaultUI : MonoBehaviour
     /// </summary>
     public static void ShowAppReviewDialog()
     {
-        DefaultDialog dialog;
-
-
-        string content = Google2uStringLocalize.GetLocalize(Languages.rowIds.ReviewQuestion);
-        dialog = DefaultDialog.Instantiate(DialogStyle.YesNo, content);
+        var dialog = DefaultDialog.Instantiate(DialogStyle.YesNo, Google2uStringLocalize.GetLocalize(Languages.rowIds.ReviewQuestion));
         dialog.SetButtonYes(Google2uStringLocalize.GetLocalize(Languages.rowIds.Yes), () =>
         {
-            DefaultDialog dialog2;
-
-            string content2 = Google2uStringLocalize.GetLocalize(Languages.rowIds.ReviewReward);
-            dialog2 = DefaultDialog.Instantiate(DialogStyle.YesNo, content2);
-            dialog2.SetButtonYes(Google2uStringLocalize.GetLocalize(Languages.rowIds.Yes), () =>
+            var rewardDialog = DefaultDialog.Instantiate(DialogStyle.YesNo, Google2uStringLocalize.GetLocalize(Languages.rowIds.ReviewReward));
+            rewardDialog.SetButtonYes(Google2uStringLocalize.GetLocalize(Languages.rowIds.Yes), () =>
             {
                 Application.OpenURL(PlayerSettingsValue.URL_APP_REVIEW[Platform.OS]);
                 DefaultDialog.Instantiate(DialogStyle.OK, Google2uStringLocalize.GetLocalize(Languages.rowIds.ReviewThanks)).Show();
@@ -1270,19 +1263,16 @@ public class DefaultUI : MonoBehaviour
                 // フラグを貯める
                 PlayerPrefs.SetInt("PrefKey.Reviewed", 1);
             });
-            dialog2.Show();
+            rewardDialog.Show();
         });
         dialog.SetButtonNo(Google2uStringLocalize.GetLocalize(Languages.rowIds.No), () =>
         {
-            DefaultDialog dialog3;
-
-            string content3 = Google2uStringLocalize.GetLocalize(Languages.rowIds.AppImprove);
-            dialog3 = DefaultDialog.Instantiate(DialogStyle.YesNo, content3);
-            dialog3.SetButtonYes(Google2uStringLocalize.GetLocalize(Languages.rowIds.Yes), () =>
+            var improveDialog = DefaultDialog.Instantiate(DialogStyle.YesNo, Google2uStringLocalize.GetLocalize(Languages.rowIds.AppImprove));
+            improveDialog.SetButtonYes(Google2uStringLocalize.GetLocalize(Languages.rowIds.Yes), () =>
             {
                 SystemManager.SendMail();
             });
-            dialog3.Show();
+            improveDialog.Show();
         });
         dialog.Show();
 
