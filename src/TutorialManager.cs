@@ -50,7 +50,7 @@ public class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 	/// <returns><c>true</c>, if intro tutorials was ised, <c>false</c> otherwise.</returns>
 	public static bool IsIntroTutorials() {
 		// Covers values 0 to 9, which is Introduction through FirstIntroFinish.
-		return (0 <= (int)GetScene() && !((int)GetScene() > 9));
+		return ((int)Scene.Introduction <= (int)GetScene() && !((int)GetScene() > (int)Scene.FirstIntroFinish));
 	}
 	/// <summary>
 	/// Google2u  Tutorial データベースの現行スタート　〜　次のスタートラベル前まで
@@ -58,6 +58,6 @@ public class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 	/// <returns><c>true</c>, if game tutorials was ised, <c>false</c> otherwise.</returns>
 	public static bool IsGameTutorials() {
 		// Covers values 10 to 32, which is GameIntro through Outro.
-		return (10 <= (int)GetScene() && !((int)GetScene() > 32));
+		return ((int)Scene.GameIntro <= (int)GetScene() && !((int)GetScene() > (int)Scene.Outro));
 	}
 }
