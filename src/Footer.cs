@@ -131,7 +131,7 @@ public class Footer : MonoBehaviour
         {
             TutorialManager.NextScene();
             // Only menuButtons entry 2 is disabled. The other buttons stay usable.
-            EnableButton(false, 2);
+            EnableButton(false, ButtonIndex.Up);
             SystemManager.CallWaitForSeconds(0.5f, () =>
             {
                 GameLogic.Instance().ShowTutorial();
