@@ -709,8 +709,7 @@ public class GameLogic : MonoBehaviour {
 	{
 		DefaultUI.SetActiveBlack (true);
 		if (customerArea.transform.childCount > 0) {
-			var destroy = customerArea.transform.GetChild (0);
-			DestroyObject (destroy.gameObject);
+			DestroyObject (customerArea.transform.GetChild (0).gameObject);
 		}
 		// ハートメーターの設定
 		DefaultUI.Footer.HeartMeterReset ();
