@@ -214,7 +214,7 @@ public class GameLogic : MonoBehaviour {
 		});
 
 		SystemManager.CabaJyou1InstalledEvent = delegate() {
-			int illustID = 20;	// 特別CG1
+			int illustID = (int)SystemManager.SpecialEvent.CabaJyou_Rui;	// 特別CG1
 			SystemManager.SaveData.UnlockIllust (illustID , Utilities.IllustState.New);
 			StartCoroutine (this.InstalledEventWait ());
 		};
