@@ -115,7 +115,7 @@ public class GameLogic : MonoBehaviour {
 	/// <summary>
 	/// 電話モード中か
 	/// </summary>
-	private bool isMoveAdVibeMode = false;
+	private bool isMovieAdVibeMode = false;
 	[SerializeField]
 	private GameObject prAppsParent;
 	[SerializeField]
@@ -623,8 +623,8 @@ public class GameLogic : MonoBehaviour {
 		if (SystemManager.SaveData.CanMovieEvent ()) {
 			SystemManager.CallWaitForSeconds (1.0f, () => {
 				uiButtons [(int)ButtonIndex.Movie].gameObject.SetActive (true);
-				isMoveAdVibeMode = SystemManager.SaveData.CanMovieVibration ();
-				if (isMoveAdVibeMode) {
+				isMovieAdVibeMode = SystemManager.SaveData.CanMovieVibration ();
+				if (isMovieAdVibeMode) {
 					SystemManager.SaveData.PlayMovieVibration ();
 					// Shakes for 10 s. PhoneShakeFisnished stops the looping sound when the shake
 					// completes or when the button is tapped.
@@ -633,7 +633,7 @@ public class GameLogic : MonoBehaviour {
 				}
 			});
 		} else {
-			isMoveAdVibeMode = false;
+			isMovieAdVibeMode = false;
 		}
 	}
 
@@ -646,7 +646,7 @@ public class GameLogic : MonoBehaviour {
 			uiButtons [(int)ButtonIndex.Movie].GetComponent<iTween> ().enabled = false;
 			uiButtons [(int)ButtonIndex.Movie].transform.localRotation = Quaternion.identity;
 		}	
-		isMoveAdVibeMode = false;
+		isMovieAdVibeMode = false;
 		SoundManager.StopLoopSE ();
 	}
 
@@ -1043,7 +1043,7 @@ public class GameLogic : MonoBehaviour {
 			// change happens instead.
 			if (!SystemManager.SaveData.CanCustomerSpecialEvent ()) {
 				ChangeCustomer (CustomerMode.Normal);
-			} else if (isMoveAdVibeMode) {
+			} else if (isMovieAdVibeMode) {
 				ChangeCustomer (CustomerMode.Normal);
 			} else {
 				ChangeCustomer (CustomerMode.Event_Timer);
@@ -1429,7 +1429,7 @@ public class GameLogic : MonoBehaviour {
 		case 2:
 			if (!SystemManager.SaveData.CanCustomerSpecialEvent ()) {
 				ChangeCustomer (CustomerMode.Normal);
-			} else if (isMoveAdVibeMode) {
+			} else if (isMovieAdVibeMode) {
 				ChangeCustomer (CustomerMode.Normal);
 			} else {
 				ChangeCustomer (CustomerMode.Event_Timer);
