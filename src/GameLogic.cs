@@ -272,8 +272,8 @@ public class GameLogic : MonoBehaviour {
 				prAppsParent.SetActive (true);
 				// Old entries are cleared before adding new ones, so the list does not grow each
 				// time it is refreshed.
-				foreach (Transform transform in prAppsParent.transform) {
-					DestroyObject (transform.gameObject);
+				foreach (Transform child in prAppsParent.transform) {
+					DestroyObject (child.gameObject);
 				}
 				var apps = json [Utilities.Platform.OS] as IList;
 				foreach (IDictionary item in apps) {
@@ -342,11 +342,11 @@ public class GameLogic : MonoBehaviour {
 			//　アプリ復帰
 			if (pausingDateTime != DateTime.MinValue) {
 				TimeSpan diff = DateTime.Now - pausingDateTime;
-				float wait = (float)diff.TotalSeconds;
+				float elapsed = (float)diff.TotalSeconds;
 				// Subtracts the time spent in the background from the customer-change countdown.
 				// The result is then clamped so that returning to the app never swaps the customer
 				// at once.
-				var time = SystemManager.SaveData.TableData.CustomerChangeTimeCount - wait;
+				var time = SystemManager.SaveData.TableData.CustomerChangeTimeCount - elapsed;
 				// A countdown that was already under 20 s is floored at 5 s, and a longer one is
 				// floored at 20 s. Example: 30 s left after a 60 s pause becomes 20 s, while 10 s
 				// left becomes 5 s.
@@ -583,9 +583,9 @@ public class GameLogic : MonoBehaviour {
 			DefaultUI.SetActiveBlack (true);
 			// Waits one frame so the product menu rows exist before they are searched.
 			SystemManager.CallWaitForOneFrame (() => {
-				ProductMenuItemsRow advRow = FindObjectsOfType<ProductMenuItemsRow> ().ToList ().Find (item => item.Product._ProductID == 1);
-					DefaultUI.SpotlightUI (advRow.gameObject, Google2uStringLocalize.GetLocalize(Languages.rowIds.TapHere), false, false);
-				advRow.GetComponent<Animator> ().enabled = false;
+				ProductMenuItemsRow productRow = FindObjectsOfType<ProductMenuItemsRow> ().ToList ().Find (item => item.Product._ProductID == 1);
+					DefaultUI.SpotlightUI (productRow.gameObject, Google2uStringLocalize.GetLocalize(Languages.rowIds.TapHere), false, false);
+				productRow.GetComponent<Animator> ().enabled = false;
 				FindObjectOfType<ProductMenuItems> ().Show ();
 			});
 			break;
@@ -739,11 +739,11 @@ public class GameLogic : MonoBehaviour {
 	/// <summary>
 	/// キャバ嬢の変更
 	/// </summary>
-	void ChangeCustomer (CustomerMode cm, CustomersRow customer = null)
+	void ChangeCustomer (CustomerMode mode, CustomersRow customer = null)
 	{
 		// The mode must be set before any IsEventMode check below and before the staging callbacks
 		// read it.
-		this.customerMode = cm;
+		this.customerMode = mode;
 		// Blocks Update, phone taps and heart taps until OnCompletePlayerAnimation track 2 or
 		// OnCompleteEventStart clears the flag.
 		IsCharacterChangeWait = true;
@@ -766,15 +766,15 @@ public class GameLogic : MonoBehaviour {
 		//　キャバ嬢の設定
 		if (customerMode == CustomerMode.Normal) {
 			// カレントデータ以外のキャバ嬢を抽選
-			var others = SystemManager.SaveData.AppearanceCustomers ();
+			var candidates = SystemManager.SaveData.AppearanceCustomers ();
 			// Picks a random appearing customer other than the current one. With exactly one
 			// candidate it is reused. First() throws if the list is empty, so AppearanceCustomers
 			// must return at least one.
-			if (others.Count > 1) {
-				playCustomer = others.FindAll (obj => obj._CustomerID != playCustomer._CustomerID)
+			if (candidates.Count > 1) {
+				playCustomer = candidates.FindAll (obj => obj._CustomerID != playCustomer._CustomerID)
 					.OrderBy (i => Guid.NewGuid ()).First ();
 			} else {
-				playCustomer = others.First ();
+				playCustomer = candidates.First ();
 			}
 		} else {
 			// イベント用のキャバ嬢をランダムで抽選
@@ -827,7 +827,7 @@ public class GameLogic : MonoBehaviour {
 				animeCharacter.state.ClearTracks();
 				// カレントデータにキャバ嬢を適応
 				SystemManager.SaveData.TableData.ResetCustomer (playCustomer);
-				System.Action EventFinis = delegate {
+				System.Action eventFinish = delegate {
 					animeCharacter.state.SetAnimation (0, SystemManager.SaveData.PlayerAnimation (RuiAnimeState.Normal), true);
 					animeCustomer.state.ClearTracks();
 					if (TutorialManager.GetScene() != TutorialManager.Scene.MafieEvent) {
@@ -911,14 +911,14 @@ public class GameLogic : MonoBehaviour {
 					// OnClickPhone checked Dia > 0 earlier, but nothing here checks it again.
 					SystemManager.SaveData.Dia--;
 					header.UpdateState ();
-					EventFinis.Invoke ();
+					eventFinish.Invoke ();
 					break;
 				case CustomerMode.Event_Ticket:
 					// Ticket event visit. One ticket is used up once the staging reaches this
 					// point.
 					SystemManager.SaveData.EventTicket--;
 					UpdateEventTicketBadge ();
-					EventFinis.Invoke ();
+					eventFinish.Invoke ();
 					break;
 				case CustomerMode.Event_Timer:
 					SystemManager.SaveData.PlayCustomerSpecialEvent ();
@@ -926,7 +926,7 @@ public class GameLogic : MonoBehaviour {
 					DefaultUI.MessageText (Google2uStringLocalize.GetLocalize(Languages.rowIds.KajitaComming), () => {
 						DefaultUI.CloseTutorial ();
 						DefaultUI.CameraSPEffect.depth = 91;
-						EventFinis.Invoke ();
+						eventFinish.Invoke ();
 					},true);
 					break;
 				}
@@ -1003,7 +1003,7 @@ public class GameLogic : MonoBehaviour {
 	/// <summary>
 	/// 特別なイベント演出
 	/// </summary>
-	IEnumerator PlaySpecialEvent(SystemManager.SpecialEvent specialEvent, System.Action Finish)
+	IEnumerator PlaySpecialEvent(SystemManager.SpecialEvent specialEvent, System.Action completion)
 	{
 		var illustID = (int)specialEvent;
 		DefaultUI.SetActiveBlack (false);
@@ -1022,8 +1022,8 @@ public class GameLogic : MonoBehaviour {
 				UpdateLineBadge ();
 				SystemManager.CallWaitForSeconds (0.5f, () => {
 					DefaultUI.CurtainOpen (1.0f, () => {
-						if (Finish != null)
-							Finish.Invoke ();
+						if (completion != null)
+							completion.Invoke ();
 					});
 				});
 			});
@@ -1101,8 +1101,8 @@ public class GameLogic : MonoBehaviour {
 		// are placed and the count becomes 9.5 - 22.5 % 9.5 = 6.
 		if (seconds >= SystemManager.SaveData.TableData.ProductCallTimeCount) {
 			seconds -= SystemManager.SaveData.TableData.ProductCallTimeCount;
-			var num = (9.5f <= seconds) ? 1 + (int)(seconds / 9.5f) : 1;
-			for (int i = 0; i < num; i++) {
+			var count = (9.5f <= seconds) ? 1 + (int)(seconds / 9.5f) : 1;
+			for (int i = 0; i < count; i++) {
 				RandomSetProduct ();
 				// Stop as soon as every table area is occupied, so a long pause cannot ask for
 				// more products than the table has slots.
@@ -1172,13 +1172,13 @@ public class GameLogic : MonoBehaviour {
 		// frame cannot pick the same slot.
 		areaIndexNode [areaIndex] = false;
 		Transform parent = adventAreas [areaIndex];
-		var obj = Instantiate (this.ProductItemPrefab);
-		obj.product = product;
-		obj.areaIndex = areaIndex;
-		obj.selected = this.GetProduct;
-		obj.GetComponent<RectTransform> ().SetParent (parent);
-		obj.transform.localPosition = Vector3.zero;
-		obj.transform.localScale = Vector3.one;
+		var productItem = Instantiate (this.ProductItemPrefab);
+		productItem.product = product;
+		productItem.areaIndex = areaIndex;
+		productItem.selected = this.GetProduct;
+		productItem.GetComponent<RectTransform> ().SetParent (parent);
+		productItem.transform.localPosition = Vector3.zero;
+		productItem.transform.localScale = Vector3.one;
 		// Products restored from the save during resume, or placed while the customer is changing,
 		// are not added to TableItems again and do not play the arrival sound.
 		if (isResumeFinished && !IsCharacterChangeWait) {
