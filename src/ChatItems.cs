@@ -34,8 +34,8 @@ public class ChatItems : PopupMenuBase
         {
             if (btnSkip.IsActive())
             {
-                var text = btnSkip.GetComponentInChildren<Text>().gameObject;
-                iTween.ColorTo(text, iTween.Hash("time", 1, "color", Color.clear, "looptype", iTween.LoopType.pingPong));
+                var skipLabel = btnSkip.GetComponentInChildren<Text>().gameObject;
+                iTween.ColorTo(skipLabel, iTween.Hash("time", 1, "color", Color.clear, "looptype", iTween.LoopType.pingPong));
             }
 
             // 履歴と新着メッセージを処理
@@ -125,7 +125,7 @@ public class ChatItems : PopupMenuBase
             graphic.color = Color.gray;
         });
 
-        var _contentsParent = contentsParent.GetComponent<RectTransform>();
+        var contentsRect = contentsParent.GetComponent<RectTransform>();
         // Chapter key is event type plus value; when it changes, a spacer and a one-second pause
         // go between groups.
         var chapter = contentsStock.First()._EventType + contentsStock.First()._EventValue.ToString("D");
@@ -164,7 +164,7 @@ public class ChatItems : PopupMenuBase
             // height pins to the top.
             yield return null;
 
-            _contentsParent.pivot = _contentsParent.sizeDelta.y < 0.0f ? Vector2.up : Vector2.zero;
+            contentsRect.pivot = contentsRect.sizeDelta.y < 0.0f ? Vector2.up : Vector2.zero;
         }
 
         btnSkip.gameObject.SetActive(false);
@@ -200,7 +200,7 @@ public class ChatItems : PopupMenuBase
 
     private IEnumerator SendEventMessages()
     {
-        var _contentsParent = contentsParent.GetComponent<RectTransform>();
+        var contentsRect = contentsParent.GetComponent<RectTransform>();
         foreach (var row in eventContentsStock)
         {
             btnSkip.gameObject.SetActive(true);
@@ -224,7 +224,7 @@ public class ChatItems : PopupMenuBase
             item.transform.localPosition = Vector3.zero;
             yield return null;
 
-            _contentsParent.pivot = _contentsParent.sizeDelta.y < 0.0f ? Vector2.up : Vector2.zero;
+            contentsRect.pivot = contentsRect.sizeDelta.y < 0.0f ? Vector2.up : Vector2.zero;
         }
 
         btnSkip.gameObject.SetActive(false);
