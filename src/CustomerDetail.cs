@@ -45,8 +45,8 @@ public class CustomerDetail : MonoBehaviour {
 
 		//キャラクター名、アイコン名、よく使うメニュー
 		//購入済みかどうか
-		bool iseBuy = customer.IsCustomerOn();
-		if (iseBuy) {
+		bool isCustomerOn = customer.IsCustomerOn();
+		if (isCustomerOn) {
 			txtName.text = Google2uStringLocalize.Name(customer);
 			txtDescription.gameObject.SetActive(true);
 			txtDescription.text = Google2uStringLocalize.Description(customer);
@@ -61,7 +61,7 @@ public class CustomerDetail : MonoBehaviour {
 
 			//モデルを表示する
 			var prefab = Resources.Load<GameObject>("Customers/" + customer._Object);
-			GameObject character = Instantiate(prefab) as GameObject;
+			GameObject character = Instantiate(prefab);
 				character.transform.SetParent(customerParent.transform);
 				// The model is scaled by 100 and lowered by 230 units so that it fits the UI
 				// frame; the shadow model below uses the same values.
@@ -83,7 +83,7 @@ public class CustomerDetail : MonoBehaviour {
 				contentsRuiParent.SetActive(true);
 				//影モデルを表示する
 				var prefab = Resources.Load<GameObject>("Customers/" + customer._Object + "_Shadow");
-				GameObject character = Instantiate(prefab) as GameObject;
+				GameObject character = Instantiate(prefab);
 					character.transform.SetParent(customerParent.transform);
 					character.transform.localScale = Vector3.one * 100.0f;
 					character.transform.localPosition = Vector3.down * 230.0f;
@@ -114,7 +114,7 @@ public class CustomerDetail : MonoBehaviour {
 					}else{
 						// Stock text is shown only while the customer is still locked and the
 						// product has been unlocked.
-						if(iseBuy==false)
+						if(isCustomerOn==false)
 							contents.ShowTextStock();
 					}
 				} else {
