@@ -237,7 +237,7 @@ public class ProductMenuDetail : MonoBehaviour
 
         // On the birthday event the screen refreshes after the special effect ends; otherwise
         // after a half-second wait.
-        if (SystemManager.SpecialEventCheck(SystemManager.SpecialEvent.Birthday)!=0)
+        if (SystemManager.SpecialEventCheck(SystemManager.SpecialEvent.Birthday)!=SystemManager.SpecialEvent.Noting)
         {
             DefaultUI.ShowSpecialEffect(SystemManager.SpecialEvent.Birthday, null, () =>
             {
@@ -263,8 +263,7 @@ public class ProductMenuDetail : MonoBehaviour
         if (TutorialManager.IsFinished())
         {
             var list = Customers.Instance.Rows.FindAll((CustomersRow row) => {
-                bool isCustomerReleased = true;                
-                return row._Enable && row.IsCustomerOn() == isCustomerReleased;
+                return row._Enable && row.IsCustomerOn();
             });
 
             if (releasedCustomers.Count > 0 && list.Count > releasedCustomers.Count)
@@ -301,8 +300,7 @@ public class ProductMenuDetail : MonoBehaviour
 
         // The snapshot takes the same customers as the comparison list above.
         releasedCustomers = Customers.Instance.Rows.FindAll((CustomersRow row) => {
-            bool isCustomerReleased = true;
-            return row._Enable && row.IsCustomerOn() == isCustomerReleased;
+            return row._Enable && row.IsCustomerOn();
         });
     }
 
