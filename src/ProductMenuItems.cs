@@ -45,10 +45,10 @@ public class ProductMenuItems : PopupMenuBase
 
     private void ProductMenuSelected(ProductsRow product)
     {
-        ShowPoductMenuDetail(product);
+        ShowProductMenuDetail(product);
     }
 
-    private void ShowPoductMenuDetail(ProductsRow product)
+    private void ShowProductMenuDetail(ProductsRow product)
     {
         menuDetail.ShowWhisProduct(product);
     }

@@ -26,12 +26,12 @@ public class ProductMenuItemsRow : MonoBehaviour
         set {
             product = value;
 
-            bool isOpening = product.GetCurrentLevel() > 0;
+            bool isReleased = product.GetCurrentLevel() > 0;
             bool isDrink = product._Type == 1;
 
             imgDrinkProduct.gameObject.SetActive(isDrink);
             imgFoodProduct.gameObject.SetActive(!isDrink);
-            (isDrink ? imgDrinkProductShadow : imgFoodProductShadow).gameObject.SetActive(!isOpening);
+            (isDrink ? imgDrinkProductShadow : imgFoodProductShadow).gameObject.SetActive(!isReleased);
             // Sprite loads asynchronously and is applied whenever the bundle callback runs.
             AssetBundleManager.LoadingAssetBundle("sprites/products", (assetBundle) => {
                 (isDrink ? imgDrinkProduct : imgFoodProduct).sprite = assetBundle.LoadAsset<Sprite>("ID_" + product._ProductID + ".png");
@@ -39,17 +39,17 @@ public class ProductMenuItemsRow : MonoBehaviour
 
             // Text fields are optional on the prefab, so each one is null-checked before use.
             if (txtName != null)
-                txtName.text = isOpening ? product._Name : "???";
+                txtName.text = isReleased ? product._Name : "???";
 
             if (txtLevel != null)
             {
-                txtLevel.gameObject.SetActive(isOpening);
+                txtLevel.gameObject.SetActive(isReleased);
                 txtLevel.text = "Rank " + product.GetCurrentLevel().ToString("D");
             }
 
             if (txtPrice != null)
             {
-                txtPrice.text = isOpening ? product.GetCurrentSellingPrice().ToString("#,0") + Google2uStringLocalize.GetLocalize(rowIds.Yen) : "？？？";
+                txtPrice.text = isReleased ? product.GetCurrentSellingPrice().ToString("#,0") + Google2uStringLocalize.GetLocalize(rowIds.Yen) : "？？？";
             }
         }
     }
