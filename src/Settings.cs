@@ -25,7 +25,7 @@ public class Settings : PopupMenuBase
         base.ShowMenu();
 
         // The version label is built from a fixed string, not read from the build.
-        txtVersion.text = Google2uStringLocalize.GetLocalize(rowIds.Version)+ " " + "1.1.0";
+        txtVersion.text = Google2uStringLocalize.GetLocalize(rowIds.Version)+ " " + PlayerSettingsValue.BUNDLE_VERSION;
 
         inputName.text = SystemManager.SaveData.UserName;
         btnSE.GetComponent<Image>().color = SoundManager.IsSoundOn() ? Color.white : Color.gray;
@@ -92,8 +92,7 @@ public class Settings : PopupMenuBase
         {
             // Tries to resume the paused track first; if nothing can resume, starts the "table"
             // track at volume 0.9.
-            bool ret = SoundManager.ReStartBGM();
-            if (!ret)
+            if (!SoundManager.ReStartBGM())
             {
                 SoundManager.PlayBGM("table", 0.9f);
             }
