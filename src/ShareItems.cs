@@ -23,7 +23,7 @@ public class ShareItems : MonoBehaviour
     /// component is created.
     /// </summary>
     private string shareText = Google2uStringLocalize.GetLocalize(rowIds.TutorialRuiMessage1) + "\n" + Google2uStringLocalize.GetLocalize(rowIds.TutorialRuiMessage2);
-    private string shareURL = "http://www.store.example/library/9275/";
+    private string shareURL = PlayerSettingsValue.URL_SHARE;
     private Texture2D shareTexture;
     private ShareType type;
 
@@ -57,9 +57,9 @@ public class ShareItems : MonoBehaviour
         {
             WWWClient www = new WWWClient(this, value);
             www.Timeout = 120f;
-            www.OnDone = (WWW) =>
+            www.OnDone = (response) =>
             {
-                shareTexture = WWW.texture;
+                shareTexture = response.texture;
             };
             www.Request();
         }
