@@ -34,7 +34,7 @@ public class ShopItemRow : MonoBehaviour {
 			AssetBundleManager.LoadingAssetBundle("sprites/shops", assetbundle => {
 				// The sprite is set inside the load callback, so the image can change after the
 				// setter has returned.
-				imgShop.sprite = assetbundle.LoadAsset<Sprite>(string.Concat(new object[] {"id_",_shop._ShopID,".png"}));
+				imgShop.sprite = assetbundle.LoadAsset<Sprite>("id_" + _shop._ShopID + ".png");
 			});
 
 			//店名

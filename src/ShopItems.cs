@@ -64,8 +64,8 @@ public class ShopItems : PopupMenuBase {
 		// short player through.
 		SystemManager.SaveData.Money -= shop._Cost;
 
-		DefaultDialog remoneyDialog = DefaultDialog.Instantiate(DialogStyle.OK, Google2uStringLocalize.GetLocalize(Google2u.Languages.rowIds.MessageShopRemodeled));
-		remoneyDialog.SetButtonYes (string.Empty, () => {
+		DefaultDialog remodeledDialog = DefaultDialog.Instantiate(DialogStyle.OK, Google2uStringLocalize.GetLocalize(Google2u.Languages.rowIds.MessageShopRemodeled));
+		remodeledDialog.SetButtonYes (string.Empty, () => {
 			// During the ShopUpgrade tutorial the tutorial moves on; otherwise the detail view is
 			// closed.
 			if(TutorialManager.GetScene() == TutorialManager.Scene.ShopUpgrade) {
@@ -114,6 +114,6 @@ public class ShopItems : PopupMenuBase {
 					break;
 			}
 		});
-		remoneyDialog.Show();
+		remodeledDialog.Show();
 	}
 }
