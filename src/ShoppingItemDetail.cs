@@ -44,8 +44,8 @@ public class ShoppingItemDetail : MonoBehaviour {
 		txtName.text = Google2uStringLocalize.Name (_item);
 		txtAppealValue.text = "+ " + _item._AppealPoint.ToString("#,0");
 
-		// Type 3 uses the fixed special sprite; every other type loads its sprite from the bundle.
-		if (_item._Type != 3) {
+		// Special items use the fixed special sprite; every other type loads its sprite from the bundle.
+		if (_item._Type != (int)ItemType.Special) {
 			AssetBundleManager.LoadingAssetBundle ("sprites/items", assetbundle => {
 				imgItem.sprite = assetbundle.LoadAsset<Sprite> ("id_" + item._ItemID + ".png");
 			});

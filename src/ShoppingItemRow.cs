@@ -23,8 +23,6 @@ public class ShoppingItemRow : MonoBehaviour {
 			return item;
 		}
 		set {
-			bool isView = true;
-
 			item = value;
 			txtName.text = Google2uStringLocalize.Name(item);
 			txtPrice.text = item._GameMoney.ToString("#,0") + Google2uStringLocalize.GetLocalize(Google2u.Languages.rowIds.Yen);
@@ -38,14 +36,14 @@ public class ShoppingItemRow : MonoBehaviour {
 					LockIcon(true);
 				} else {
 					// Otherwise a free item is locked when CanShowItem returns false.
-					LockIcon(!(SystemManager.SaveData.CanShowItem(item) == isView));
+					LockIcon(!SystemManager.SaveData.CanShowItem(item));
 				}
 			}
 
 			//写真
 			if(itemType != ItemType.Special) {
 				AssetBundleManager.LoadingAssetBundle("sprites/items", assetbundle => {
-					imgIcon.sprite = assetbundle.LoadAsset<Sprite>(string.Concat(new object[]{"id_",item._ItemID,".png"}));
+					imgIcon.sprite = assetbundle.LoadAsset<Sprite>("id_" + item._ItemID + ".png");
 				});
 			}
 
