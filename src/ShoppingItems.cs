@@ -84,7 +84,7 @@ public class ShoppingItems : PopupMenuBase {
 		// 現在のレベル情報
 		LevelsRow currentLevel = SystemManager.SaveData.CurrentLevel();
 		// 次のレベルがあるか？
-		LevelsRow nextLevelRow = global::Google2u.Levels.Instance.Rows.Find(lv => lv._LevelID == currentLevel._LevelID + 1);
+		LevelsRow nextLevelRow = Levels.Instance.Rows.Find(lv => lv._LevelID == currentLevel._LevelID + 1);
 		if (nextLevelRow != null) {
 			// 次のレベルゲージ
 			int currentAppealPoint = SystemManager.SaveData.AppealPoint - currentLevel._AppealPoint;
@@ -269,7 +269,7 @@ public class ShoppingItems : PopupMenuBase {
 	private void PurchaseCompletion() {
 		// ポイントと次レベル
 		LevelsRow currentLevel = SystemManager.SaveData.CurrentLevel();
-		LevelsRow nextLevelRow = global::Google2u.Levels.Instance.Rows.Find(lv => lv._LevelID == currentLevel._LevelID + 1);
+		LevelsRow nextLevelRow = Levels.Instance.Rows.Find(lv => lv._LevelID == currentLevel._LevelID + 1);
 
 		if (nextLevelRow != null) {
 			int currentAppealPoint = SystemManager.SaveData.AppealPoint - currentLevel._AppealPoint;
@@ -296,16 +296,16 @@ public class ShoppingItems : PopupMenuBase {
 					DefaultUI.ShowIllustAnimation(ShowIllust.Style.LevelUp, PurchaseCompletion);
 				}));
 			} else {
-				StartCoroutine(AnimationMeter(SystemManager.SurplusAppealPoint, PurchaseFinised));
+				StartCoroutine(AnimationMeter(SystemManager.SurplusAppealPoint, PurchaseFinished));
 			}
 		} else {
 			// At max level the surplus is added directly with no meter animation.
-			PurchaseFinised();
+			PurchaseFinished();
 		}
 	}
 
 	// 購入完了
-	private void PurchaseFinised() {
+	private void PurchaseFinished() {
 		// 購入時とレベルMAX到達時のための加算
 		SystemManager.SaveData.AddAppealPoint(SystemManager.SurplusAppealPoint);
 		SystemManager.SurplusAppealPoint = 0;
@@ -318,8 +318,8 @@ public class ShoppingItems : PopupMenuBase {
 		// アイテムアイコンの表示
 		if (SpecialEventItemID != 0) {
 			// The ID picks the line category: under 24 goes to "Items", otherwise "Special".
-			string category_path = SpecialEventItemID < 24 ? "Items" : "Special";
-			SystemManager.SaveData.LineData.SetItem(category_path, SpecialEventItemID);
+			string category = SpecialEventItemID < 24 ? "Items" : "Special";
+			SystemManager.SaveData.LineData.SetItem(category, SpecialEventItemID);
 			GameLogic.Instance().UpdateLineBadge();
 			SpecialEventItemID = 0;
 		}
@@ -331,7 +331,7 @@ public class ShoppingItems : PopupMenuBase {
 		if (addPoint != 0) {
 			// ポイントと次レベル
 			LevelsRow currentLevel = SystemManager.SaveData.CurrentLevel();
-			LevelsRow nextLevelRow = global::Google2u.Levels.Instance.Rows.Find(lv => lv._LevelID == currentLevel._LevelID + 1);
+			LevelsRow nextLevelRow = Levels.Instance.Rows.Find(lv => lv._LevelID == currentLevel._LevelID + 1);
 			int currentAppealPoint = SystemManager.SaveData.AppealPoint - currentLevel._AppealPoint;
 			int nextAppealPoint = nextLevelRow._AppealPoint - currentLevel._AppealPoint;
 			float finishPoint = currentAppealPoint + addPoint;
@@ -348,7 +348,7 @@ public class ShoppingItems : PopupMenuBase {
 
 				txtAppealMeter.text = string.Format(Google2uStringLocalize.GetLocalize(Languages.rowIds.StatusNextLevel), meterPoint.ToString("#,0"), nextAppealPoint.ToString("#,0"));
 
-				float percent = (float)meterPoint / (float)nextAppealPoint;
+				float percent = meterPoint / nextAppealPoint;
 				imgAppealMeter.rectTransform.anchorMax = new Vector2(percent, 1f);
 				imgAppealMeter.rectTransform.anchoredPosition = Vector2.zero;
 				yield return new WaitForEndOfFrame();
