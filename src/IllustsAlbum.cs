@@ -140,7 +140,7 @@ public class IllustsAlbum : PopupMenuBase
         txtSpecialHoldCount.text = Google2uStringLocalize.GetLocalize(Languages.rowIds.SpecialCards);
     }
 
-    void DetailShow(IllustsRow showIllusts)
+    void DetailShow(IllustsRow illust)
     {        
         illustDetail.SetActive(true);
         m_easyFlow = GameObject.Instantiate(EasyFlowPrefab);
@@ -148,15 +148,15 @@ public class IllustsAlbum : PopupMenuBase
         
         // The list is rebuilt before IndexOf so the row drops its New badge and albumIllusts is
         // current.
-        if (showIllusts.State() == IllustState.New)
+        if (illust.State() == IllustState.New)
         {
-            SystemManager.SaveData.UnlockIllust(showIllusts._IllustsID, IllustState.Normal);
+            SystemManager.SaveData.UnlockIllust(illust._IllustsID, IllustState.Normal);
             ListUpdate();
         }
         
         // Only unlocked illusts are in albumIllusts. Locked rows have their button disabled and
         // never reach here from the list.
-        UpdateEasyFlow(albumIllusts.IndexOf(showIllusts));
+        UpdateEasyFlow(albumIllusts.IndexOf(illust));
     }
 
     public void UpdateEasyFlow(int selectedIndex)
