@@ -23,7 +23,7 @@ public class CustomerDetail : MonoBehaviour {
 	public ShareItems shareItems;
 
 	// お客様詳細を表示する
-	public void ShowWhisCustomer(CustomersRow customer){
+	public void ShowWithCustomer(CustomersRow customer){
 		// Activation comes first so that the later Instantiate and SetParent calls work on an
 		// active hierarchy.
 		this.gameObject.SetActive(true);

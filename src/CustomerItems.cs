@@ -36,7 +36,7 @@ public class CustomerItems : PopupMenuBase {
 	//詳細を表示する
 	private void ShowCustomerDetail(Google2u.CustomersRow customer)
 	{
-		customerDetail.ShowWhisCustomer(customer);
+		customerDetail.ShowWithCustomer(customer);
 	}
 
 }

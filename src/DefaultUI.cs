@@ -453,7 +453,7 @@ public class DefaultUI : MonoBehaviour
         if (IsOpenMenus)
         {
             // AMoAdHeaderを閉じる
-            IsActiveAMoAdHedaer(false, false);
+            IsActiveAMoAdHeader(false, false);
 
             // SPエフェクトを表示するカメラを表示する
             CameraSPEffect.enabled = true;
@@ -479,7 +479,7 @@ public class DefaultUI : MonoBehaviour
                 // メニューを閉じる
                 CloseMenus();
                 // AMoAdNaturalを非表示にする
-                IsActiveAMoAdNatural(false);
+                IsActiveAMoAdNative(false);
             });
         }
 
@@ -797,9 +797,9 @@ public class DefaultUI : MonoBehaviour
     private static void _OpenMenu(bool showHeaderAD = true, bool showInterAD = true)
     {
         // AMoAdHeaderを表示する
-        IsActiveAMoAdHedaer(showHeaderAD);
+        IsActiveAMoAdHeader(showHeaderAD);
         // AMoAdNaturalを非表示にする
-        IsActiveAMoAdNatural(false);
+        IsActiveAMoAdNative(false);
         // フッターを非表示にする
         SetActiveFooter(false);
         // メニュー表示中である
@@ -823,7 +823,7 @@ public class DefaultUI : MonoBehaviour
         // メニュー非表示中である
         IsOpenMenus = false;
         // AMoAdNaturalを表示する
-        IsActiveAMoAdNatural(true);
+        IsActiveAMoAdNative(true);
         // フッターを表示する
         SetActiveFooter(true);
 
@@ -906,7 +906,7 @@ public class DefaultUI : MonoBehaviour
         }
 
         // The banner is hidden after every close, even when no menu was found.
-        IsActiveAMoAdHedaer(false, false);
+        IsActiveAMoAdHeader(false, false);
     }
 
     #region メニュ２
@@ -1056,12 +1056,12 @@ public class DefaultUI : MonoBehaviour
     }
 
 
-    #region AmoAdHedaer,AmoAdNatural
+    #region AmoAdHeader,AmoAdNative
     /// <summary>
     /// AMoアドのヘッダーの表示切替
     /// </summary>
     /// <param name="isActive">trueで表示</param>
-    public static void IsActiveAMoAdHedaer(bool isActive, bool isBackground = false)
+    public static void IsActiveAMoAdHeader(bool isActive, bool isBackground = false)
     {
         // 遊び方を最後まで済ませていないときはバナーを表示させたくない
         if (TutorialManager.IsFinished() && isActive)
@@ -1096,7 +1096,7 @@ public class DefaultUI : MonoBehaviour
     /// AMoアドのnativeの表示切り替え
     /// </summary>
     /// <param name="isActive">trueで表示</param>
-    public static void IsActiveAMoAdNatural(bool isActive)
+    public static void IsActiveAMoAdNative(bool isActive)
     {
     }
     #endregion

@@ -362,8 +362,8 @@ public class GameLogic : MonoBehaviour {
 				CheckLoginBonus (() => {
 					uiButtons [(int)ButtonIndex.Sales].gameObject.SetActive (SystemManager.SaveData.IsShareBonus());
 					SystemManager.CheckInstallCabaJyou1 ();
-					DefaultUI.IsActiveAMoAdHedaer (true, true);
-					DefaultUI.IsActiveAMoAdNatural (true);
+					DefaultUI.IsActiveAMoAdHeader (true, true);
+					DefaultUI.IsActiveAMoAdNative (true);
 					CheckMovieEvent ();
 				});
 			}
@@ -373,8 +373,8 @@ public class GameLogic : MonoBehaviour {
 			pausingDateTime = DateTime.Now;
 			SystemManager.SetSaveData ();
 			if (TutorialManager.IsFinished ()) {
-				DefaultUI.IsActiveAMoAdHedaer (false, false);
-				DefaultUI.IsActiveAMoAdNatural (false);
+				DefaultUI.IsActiveAMoAdHeader (false, false);
+				DefaultUI.IsActiveAMoAdNative (false);
 			}
 		}
 	}
@@ -503,7 +503,7 @@ public class GameLogic : MonoBehaviour {
 			break;
 		case TutorialManager.Scene.MafieEvent:
             DefaultUI.CloseTutorial ();
-			DefaultUI.IsActiveAMoAdNatural (true);
+			DefaultUI.IsActiveAMoAdNative (true);
 			animeCustomer.state.SetAnimation (0, "start", false);
 			animeCustomer.state.Complete += OnCompleteEventStart;
 			break;
@@ -696,7 +696,7 @@ public class GameLogic : MonoBehaviour {
 				animeEventEffect.state.SetAnimation (0, "effect", true);
 			}
 			DefaultUI.CurtainOpen (1.0f, () => {
-				DefaultUI.IsActiveAMoAdNatural (true);
+				DefaultUI.IsActiveAMoAdNative (true);
 			});
             animeCustomer.state.SetAnimation (0, "animation", true);
 		}));
@@ -792,7 +792,7 @@ public class GameLogic : MonoBehaviour {
 	/// </summary>
 	void ChangeCustomerStaging ()
 	{
-		DefaultUI.IsActiveAMoAdNatural(false);
+		DefaultUI.IsActiveAMoAdNative(false);
 		DefaultUI.CurtainClose (1.0f, () => {
 			StartCoroutine(this.SetCustomerCharacter(1.0f, () => {
 				adventAreas.ForEach ((area) => {
@@ -838,7 +838,7 @@ public class GameLogic : MonoBehaviour {
 						if (TutorialManager.GetScene() == TutorialManager.Scene.MafieEvent) {
 							ShowTutorial ();
 						} else {
-						DefaultUI.IsActiveAMoAdNatural (true);
+						DefaultUI.IsActiveAMoAdNative (true);
 							animeCustomer.state.Complete += OnCompleteEventStart;
                             }
 					});
@@ -850,14 +850,14 @@ public class GameLogic : MonoBehaviour {
 						if (specialEvent != SystemManager.SpecialEvent.Noting) {
 							charactersArea.SetActive (false);
 							StartCoroutine (PlaySpecialEvent (specialEvent, () => {
-								DefaultUI.IsActiveAMoAdNatural (true);
+								DefaultUI.IsActiveAMoAdNative (true);
 							}));
 						} else {
 							System.Action onNext = delegate {
 								DefaultUI.CameraSPEffect.depth = 91;
 								animeCharacter.state.SetAnimation (2, SystemManager.SaveData.PlayerAnimation (RuiAnimeState.In), false);
 								DefaultUI.CurtainOpen (1.0f, () => {
-									DefaultUI.IsActiveAMoAdNatural (true);
+									DefaultUI.IsActiveAMoAdNative (true);
 								});
 							};
 							// An interstitial video is offered between customers. Every choice
@@ -1010,7 +1010,7 @@ public class GameLogic : MonoBehaviour {
 		while (DefaultUI.IsOpenMenus) {
 			yield return null;
 		}
-		DefaultUI.IsActiveAMoAdNatural (false);
+		DefaultUI.IsActiveAMoAdNative (false);
 		SystemManager.SaveData.UnlockIllust (illustID , Utilities.IllustState.New);
 		SystemManager.SaveData.LineData.SetItem ("Event", illustID);
 		DefaultUI.ShowSpecialEffect (specialEvent, () => {

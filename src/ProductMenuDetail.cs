@@ -50,7 +50,7 @@ public class ProductMenuDetail : MonoBehaviour
     /// Called both on first open and again after each purchase, so every widget is reset from the
     /// product's current level each time.
     /// </summary>
-    public void ShowWhisProduct(ProductsRow product)
+    public void ShowWithProduct(ProductsRow product)
     {
         _product = product;
 
@@ -72,7 +72,7 @@ public class ProductMenuDetail : MonoBehaviour
         imgFoodProduct.gameObject.SetActive(!isDrink);
         (isDrink ? imgDrinkProductShadow : imgFoodProductShadow).gameObject.SetActive(!isReleased);
         // The sprite arrives asynchronously; the callback reads _product, so a later
-        // ShowWhisProduct call before loading ends picks the newer product's ID.
+        // ShowWithProduct call before loading ends picks the newer product's ID.
         AssetBundleManager.LoadingAssetBundle("sprites/products", (assetBundle) => {
             (isDrink ? imgDrinkProduct : imgFoodProduct).sprite = assetBundle.LoadAsset<Sprite>("ID_" + _product._ProductID + ".png");
         });
@@ -241,15 +241,15 @@ public class ProductMenuDetail : MonoBehaviour
         {
             DefaultUI.ShowSpecialEffect(SystemManager.SpecialEvent.Birthday, null, () =>
             {
-                ShowWhisProduct(_product);
-                DefaultUI.IsActiveAMoAdHedaer(true);
+                ShowWithProduct(_product);
+                DefaultUI.IsActiveAMoAdHeader(true);
             });
         }
         else
         {
             SystemManager.CallWaitForSeconds(0.5f, () =>
             {
-                ShowWhisProduct(_product);
+                ShowWithProduct(_product);
             });
         }
     }

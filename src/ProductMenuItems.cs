@@ -50,6 +50,6 @@ public class ProductMenuItems : PopupMenuBase
 
     private void ShowProductMenuDetail(ProductsRow product)
     {
-        menuDetail.ShowWhisProduct(product);
+        menuDetail.ShowWithProduct(product);
     }
 }

@@ -81,7 +81,7 @@ public class ShopItems : PopupMenuBase {
 
 			if(SystemManager.SpecialEventCheck(SystemManager.SpecialEvent.Birthday) != SystemManager.SpecialEvent.Noting) {
 				DefaultUI.ShowSpecialEffect(SystemManager.SpecialEvent.Birthday, null, delegate {
-					DefaultUI.IsActiveAMoAdHedaer(true);
+					DefaultUI.IsActiveAMoAdHeader(true);
 				});
 			}
 
