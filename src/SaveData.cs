@@ -373,8 +373,7 @@ public class SaveData
     {
         return Google2u.Customers.Instance.Rows.FindAll(customer =>
         {
-            bool enable = true;
-            return customer._Enable == enable;
+            return customer._Enable;
         }
         );
     }
@@ -509,8 +508,7 @@ public class SaveData
                     this.TableData.TableItems.Add(new TableItem() { AreaIndex = index, ProductID = productID });
                     emptyIndexes.Remove(index);
                 }
-                var changeTime = 9.5f - loginSec % 9.5f;
-                this.TableData.ProductCallTimeCount = changeTime;
+                this.TableData.ProductCallTimeCount = 9.5f - loginSec % 9.5f;
             }
         }
     }
@@ -777,10 +775,9 @@ public class LineItem
     /// </summary>
     public List<Google2u.LinesRow> GetLinesRows()
     {
-        var list = Google2u.Lines.Instance.Rows.FindAll(obj => {
+        return Google2u.Lines.Instance.Rows.FindAll(obj => {
             return obj._EventType == this.EventType && obj._EventValue == this.EventValue;
         });
-        return list;
     }
 
     /// <summary>
