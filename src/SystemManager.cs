@@ -166,13 +166,13 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
     }
 	public void HandleOnRewardRequestResult(string rewardRequestResult)
 	{
-		string[] splied = rewardRequestResult.Split('&');
+		string[] fields = rewardRequestResult.Split('&');
 
 		// Expects at least eight '&'-separated fields; fewer throws IndexOutOfRangeException.
-		Debug.Log("IgaworksSample : OnRewardRequestResult : " + splied[0] + ", " + splied[1] + ", " + splied[2] + ", " + splied[3] + ", " + splied[4] + ", " + splied[5] + ", " + splied[6] + ", " + splied[7]);
+		Debug.Log("IgaworksSample : OnRewardRequestResult : " + fields[0] + ", " + fields[1] + ", " + fields[2] + ", " + fields[3] + ", " + fields[4] + ", " + fields[5] + ", " + fields[6] + ", " + fields[7]);
 		// The seventh field is expected as key=value, and the part after '=' is used as the reward
 		// key.
-		string[] transactionIDArr = splied[6].Split('=');
+		string[] transactionIDArr = fields[6].Split('=');
 		string rewardKey = transactionIDArr[1];
 
 		Debug.Log("IgaworksSample : OnRewardRequestResult : rewardKey : " + rewardKey);
@@ -180,13 +180,13 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
 
 	public void HandleOnRewardCompleteResult(string rewardCompleteResult)
 	{
-		string[] splied = rewardCompleteResult.Split('&');
-		Debug.Log("IgaworksSample : OnRewardCompleteResult " + splied[0] + ", " + splied[1] + ", " + splied[2] + ", " + splied[3]);
+		string[] fields = rewardCompleteResult.Split('&');
+		Debug.Log("IgaworksSample : OnRewardCompleteResult " + fields[0] + ", " + fields[1] + ", " + fields[2] + ", " + fields[3]);
 	}
 	public void HandleDidSaveConversionKey(String conversionInfo)
 	{
-		string[] splited = conversionInfo.Split(',');
-		UnityEngine.Debug.Log("IgaworksSample : HandleDidSaveConversionKey " + splited[0] + ", " + splited[1]);
+		string[] fields = conversionInfo.Split(',');
+		UnityEngine.Debug.Log("IgaworksSample : HandleDidSaveConversionKey " + fields[0] + ", " + fields[1]);
 	}
 
 	public void HandleDidReceiveDeeplink(String deepLink)
@@ -462,18 +462,18 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
 		try {
 			FileInfo file = new FileInfo(GetSaveDataPath()); 
 			if (file.Exists) {
-				StreamReader StReader = new StreamReader(file.OpenRead());
+				StreamReader reader = new StreamReader(file.OpenRead());
 				
-				string tmp = string.Empty;
+				string encrypted = string.Empty;
 				// Reads line by line and ends each line with "\n", so the text passed to Decrypt
 				// always ends in a newline.
-				while (0 <= StReader.Peek())
+				while (0 <= reader.Peek())
 				{
-					tmp += StReader.ReadLine () + "\n";
+					encrypted += reader.ReadLine () + "\n";
 				}
-				StReader.Close();
+				reader.Close();
 				
-				string jsonPlayerDatas = Utilities.SQ.Encryption.AES.Decrypt(tmp);
+				string jsonPlayerDatas = Utilities.SQ.Encryption.AES.Decrypt(encrypted);
 				saveData = JsonMapper.ToObject<SaveData>(jsonPlayerDatas);
 				// Save files without login data get an empty LoginData.
 				if(saveData.LoginData == null) saveData.LoginData = new LoginData();
@@ -556,11 +556,11 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
 			LevelsRow currentLevelsRow = SaveData.CurrentLevel();
 			LevelsRow nextLevelRow = Levels.Instance.Rows.Find(lv => lv._LevelID == currentLevelsRow._LevelID + 1);
 			if(nextLevelRow != null) {
-				int _nowPoint = SaveData.AppealPoint - currentLevelsRow._AppealPoint;
-                int _upPoint = nextLevelRow._AppealPoint - currentLevelsRow._AppealPoint;
+				int nowPoint = SaveData.AppealPoint - currentLevelsRow._AppealPoint;
+                int upPoint = nextLevelRow._AppealPoint - currentLevelsRow._AppealPoint;
 				// This runs when the surplus reaches the next level's threshold.
-				if(_upPoint <= _nowPoint + SurplusAppealPoint) {
-                    int needPoint = _upPoint - _nowPoint;
+				if(upPoint <= nowPoint + SurplusAppealPoint) {
+                    int needPoint = upPoint - nowPoint;
 					//余剰分 -= (UPポイント - 今持ってるポイント);
 					SaveData.AddAppealPoint(needPoint);
 					SaveData.UnlockCurrentLevelIllust();
@@ -637,8 +637,8 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
 				&& SaveData.ProductLevels.Count == Products.Instance.Rows.Count
 			) {
 				// Birthday also needs every customer except ID 9 to be on.
-				CustomersRow maxCustomer = Customers.Instance.Rows.Find(customer => customer._CustomerID != 9 && !ExtendObject.IsCustomerOn(customer));
-				if(maxCustomer == null) return checkSpecialEvent;
+				CustomersRow offCustomer = Customers.Instance.Rows.Find(customer => customer._CustomerID != 9 && !ExtendObject.IsCustomerOn(customer));
+				if(offCustomer == null) return checkSpecialEvent;
 			}
 			return SpecialEvent.Noting;
 		case SpecialEvent.TargetAmount_100000000:
