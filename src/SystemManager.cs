@@ -369,9 +369,7 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
 	/// <returns>ベースパス</returns>
 	private static string GetBasePath()
 	{
-		string path = Application.persistentDataPath;
-
-		return path;
+		return Application.persistentDataPath;
 	}
 
 	/// <summary>
@@ -457,7 +455,7 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
 	/// </summary>
 	public static void LoadingSaveData()
 	{
-		SaveData saveData = default(SaveData);
+		SaveData saveData = null;
 
 		try {
 			FileInfo file = new FileInfo(GetSaveDataPath()); 
@@ -540,7 +538,7 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
 		// 未進捗の分母0回避
 		if(numerator > 0) {
 			// 分母が分子を超えている数値の場合は、100%を返す
-			per = (int)(((float)numerator / (float)denominator) * 100f);
+			per = (int)(((float)numerator / denominator) * 100f);
 			if(per > 100) per = 100;
 		}
 		return per;
