@@ -40,12 +40,12 @@ public class InitLoader : MonoBehaviour
         {
             Application.OpenURL("https://www.publisher.example/static/PrivacyPolicy.html");
             DefaultUI.CameraSPEffect.depth = 91.0f;
-            LoadingAseetBundles();
+            LoadingAssetBundles();
         });
         dialog.SetButtonNo("同意", () =>
         {
             DefaultUI.CameraSPEffect.depth = 91.0f;
-            LoadingAseetBundles();
+            LoadingAssetBundles();
         });
         dialog.Show();
     }
@@ -72,11 +72,11 @@ public class InitLoader : MonoBehaviour
         }
         else
         {
-            LoadingAseetBundles();
+            LoadingAssetBundles();
         }
     }
 
-    private void LoadingAseetBundles()
+    private void LoadingAssetBundles()
     {
         AssetBundleManager.SetSourceAssetBundleURL("https://s3-ap-northeast-1.amazonaws.com/game-assets/AssetBundles2/");
 
@@ -141,8 +141,8 @@ public class InitLoader : MonoBehaviour
 
             yield return null;
         }
-        var request2 = assetBundle.m_AssetBundle.LoadAssetAsync<Sprite>("ID_" + SystemManager.SaveData.ShopID + ".png");
-        yield return request2;
+        var sofaRequest = assetBundle.m_AssetBundle.LoadAssetAsync<Sprite>("ID_" + SystemManager.SaveData.ShopID + ".png");
+        yield return sofaRequest;
 
         imgMeter.fillAmount = 1.0f;
         imgLoading.gameObject.SetActive(false);
