@@ -103,7 +103,6 @@ public class InitLogic : MonoBehaviour
 
     private IEnumerator LoadingGameScene()
     {
-        AsyncOperation async = SceneManager.LoadSceneAsync("game");
-        yield return async;
+        yield return SceneManager.LoadSceneAsync("game");
     }
 }
