@@ -140,10 +140,10 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
 	/// </summary>
 	void Start()
 	{
-		// Loading must come first: IsRegistedUser only tests whether loading left SaveData
+		// Loading must come first: IsRegisteredUser only tests whether loading left SaveData
 		// non-null, so a missing or unreadable file counts as a new user.
 		LoadingSaveData();
-		if (!IsRegistedUser()) RegistedUserData();
+		if (!IsRegisteredUser()) RegisterUserData();
 
 		// 初回アップデート　アクション
 		FirstUpdateAction(() => {
@@ -511,14 +511,14 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
 	/// ローカルにユーザーデータが登録されているか
 	/// </summary>
 	/// <returns></returns>
-	public static bool IsRegistedUser()
+	public static bool IsRegisteredUser()
 	{
 		return SaveData != null;
 	}
 	/// <summary>
 	/// ユーザーデータの登録
 	/// </summary>
-	public static void RegistedUserData()
+	public static void RegisterUserData()
 	{
 		// Registering a new user wipes every PlayerPrefs key, including tutorial progress and the
 		// daily date checks.
