@@ -614,7 +614,7 @@ public class DefaultUI : MonoBehaviour
     {
         _instance.cameraSpotlight.gameObject.SetActive(true);
         _instance.boyCanvas.gameObject.SetActive(true);
-        _instance.messageBox.Show(TutorialManager.GetStartTurotialsRow(), () =>
+        _instance.messageBox.Show(TutorialManager.GetStartTutorialsRow(), () =>
         {
             // The spotlight camera is kept on while highlights remain, so finishing the message
             // doesn't hide active spotlights.

@@ -862,7 +862,7 @@ public class GameLogic : MonoBehaviour {
 							};
 							// An interstitial video is offered between customers. Every choice
 							// continues through onNext after 1 s.
-							if (SystemManager.SaveData.CanMovieInterstital ()) {
+							if (SystemManager.SaveData.CanMovieInterstitial ()) {
 								//動画広告の処理
 								DefaultUI.CameraSPEffect.depth = 88;
 								DefaultUI.MessageText (Google2uTextLocalize.Translate(Languages.rowIds.InterstialAdStartBoy), () => {
@@ -879,13 +879,13 @@ public class GameLogic : MonoBehaviour {
 													RandomSetProduct ();
 												}
 												// 動画視聴コールバック破棄
-												SystemManager.ADFMovieInterstitalCompletion = null;
+												SystemManager.ADFMovieInterstitialCompletion = null;
 												SystemManager.CallWaitForSeconds (1.0f, onNext);
 											
 												break;
 											case AdfurikunMovieInterstitialUtility.ADF_MovieStatus.FailedPlaying:
 												// 動画視聴コールバック破棄
-												SystemManager.ADFMovieInterstitalCompletion = null;
+												SystemManager.ADFMovieInterstitialCompletion = null;
 												SystemManager.CallWaitForSeconds (1.0f, onNext);
 												break;
 											}
@@ -896,7 +896,7 @@ public class GameLogic : MonoBehaviour {
 									});
 									dialog.SetButtonEvent (Google2uTextLocalize.Translate(Languages.rowIds.DontDisplayToday), () => {
 										SystemManager.CallWaitForSeconds (1.0f, onNext);
-										SystemManager.SaveData.DontDisplayTodayMovieInterstital ();
+										SystemManager.SaveData.DontDisplayTodayMovieInterstitial ();
 									});
 									dialog.Show ();
 								},true);
@@ -1447,7 +1447,7 @@ public class GameLogic : MonoBehaviour {
 		case 5:
 			// Debug reset wipes all prefs and the save, then reloads from the init scene.
 			PlayerPrefs.DeleteAll ();	
-			SystemManager.SaveData.Initalize ();
+			SystemManager.SaveData.Initialize ();
 			UnityEngine.SceneManagement.SceneManager.LoadScene ("init");
 			break;
 		}

@@ -29,7 +29,7 @@ public class InitLoader : MonoBehaviour
         StartCoroutine(_Initialize());
     }
 
-    public void ShowPricyDialog()
+    public void ShowPrivacyDialog()
     {
         // Depth 88 while a dialog is up and 91 once loading resumes; the network-error path sets
         // the same pair.
@@ -67,7 +67,7 @@ public class InitLoader : MonoBehaviour
         // the app with the dialog up skips it on the next launch.
         if (!PlayerPrefs.HasKey("pujiafirst"))
         {
-            ShowPricyDialog();
+            ShowPrivacyDialog();
             PlayerPrefs.SetInt("pujiafirst", 1);
         }
         else

@@ -45,14 +45,14 @@ public class InitLogic : MonoBehaviour
                     {
                         // Save data is reinitialized on both tutorial paths, so an unfinished
                         // tutorial always restarts from fresh data.
-                        SystemManager.SaveData.Initalize();
+                        SystemManager.SaveData.Initialize();
                         TutorialManager.SetScene(TutorialManager.Scene.Introduction);
                         DefaultUI.SetActiveFooter(false);
                         SceneManager.LoadScene("intro");
                     }
                     else if (TutorialManager.IsGameTutorials())
                     {
-                        SystemManager.SaveData.Initalize();
+                        SystemManager.SaveData.Initialize();
                         TutorialManager.SetScene(TutorialManager.Scene.GameIntro);
                         SoundManager.PlayBGM("table", 0.9f);
                         StartCoroutine(LoadingGameScene());

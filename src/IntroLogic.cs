@@ -51,7 +51,7 @@ public class IntroLogic : MonoBehaviour
 
                     // Show takes a finish callback, then callbacks for when speech starts and
                     // stops, which toggle the talk and wait loops.
-                    messageBoxInput.Show(TutorialManager.GetStartTurotialsRow(),
+                    messageBoxInput.Show(TutorialManager.GetStartTutorialsRow(),
                         () =>
                         {
                             // カーテンクローズ
@@ -87,7 +87,7 @@ public class IntroLogic : MonoBehaviour
                 {
                     messageBoxIntro.gameObject.SetActive(true);
 
-                    messageBoxIntro.Show(TutorialManager.GetStartTurotialsRow(),
+                    messageBoxIntro.Show(TutorialManager.GetStartTutorialsRow(),
                         () =>
                         {
                             TutorialManager.NextScene();
@@ -120,7 +120,7 @@ public class IntroLogic : MonoBehaviour
                 SystemManager.CallWaitForSeconds(1, () =>
                 {
                     messageBoxInput.gameObject.SetActive(true);
-                    messageBoxInput.Show(TutorialManager.GetStartTurotialsRow(),
+                    messageBoxInput.Show(TutorialManager.GetStartTutorialsRow(),
                         () =>
                         {
                             TutorialManager.NextScene();
@@ -148,7 +148,7 @@ public class IntroLogic : MonoBehaviour
                 SystemManager.CallWaitForSeconds(0.5f, () =>
                 {
                     messageBoxInput.gameObject.SetActive(true);
-                    messageBoxInput.Show(TutorialManager.GetStartTurotialsRow(),
+                    messageBoxInput.Show(TutorialManager.GetStartTutorialsRow(),
                         () =>
                         {
                             TutorialManager.NextScene();
@@ -176,7 +176,7 @@ public class IntroLogic : MonoBehaviour
                 SystemManager.CallWaitForSeconds(0.5f, () =>
                 {
                     messageBoxInput.gameObject.SetActive(true);
-                    messageBoxInput.Show(TutorialManager.GetStartTurotialsRow(),
+                    messageBoxInput.Show(TutorialManager.GetStartTutorialsRow(),
                         () =>
                         {
                             TutorialManager.NextScene();
@@ -195,7 +195,7 @@ public class IntroLogic : MonoBehaviour
                 SystemManager.CallWaitForSeconds(0.5f, () =>
                 {
                     messageBoxInput.gameObject.SetActive(true);
-                    messageBoxInput.Show(TutorialManager.GetStartTurotialsRow(),
+                    messageBoxInput.Show(TutorialManager.GetStartTutorialsRow(),
                         () =>
                         {
                             TutorialManager.NextScene();
@@ -227,7 +227,7 @@ public class IntroLogic : MonoBehaviour
                     // Talk starts before Show, and wait is set only when the message ends, since
                     // Show gets no per-line callbacks here.
                     boyAnimation.state.SetAnimation(0, "talk", true);
-                    messageBoxInput.Show(TutorialManager.GetStartTurotialsRow(),
+                    messageBoxInput.Show(TutorialManager.GetStartTutorialsRow(),
                         () =>
                         {
                             boyAnimation.state.SetAnimation(0, "wait", true);
@@ -265,7 +265,7 @@ public class IntroLogic : MonoBehaviour
             inputFrame.SetActive(false);
             messageBoxInput.gameObject.SetActive(true);
 
-            messageBoxInput.Show(TutorialManager.GetStartTurotialsRow(),
+            messageBoxInput.Show(TutorialManager.GetStartTutorialsRow(),
                 () =>
                 {
                     messageBoxInput.gameObject.SetActive(false);

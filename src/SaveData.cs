@@ -19,16 +19,16 @@ public class SaveData
     /// </summary>
     public SaveData()
     {
-        // SystemData is created only here, so Initalize resets progress but keeps the device ID
+        // SystemData is created only here, so Initialize resets progress but keeps the device ID
         // and secret key.
         SystemData = new SystemData();
-        this.Initalize();
+        this.Initialize();
     }
 
     /// <summary>
     /// クラスを初期化する
     /// </summary>
-    public void Initalize()
+    public void Initialize()
     {
         TableData = new TableData();
         LineData = new LineData();
@@ -153,9 +153,9 @@ public class SaveData
     /// <summary>
     /// 今日ムービーインターステシャルが出来るか
     /// </summary>
-    public bool CanMovieInterstital()
+    public bool CanMovieInterstitial()
     {
-        if (TutorialManager.IsFinished() && SystemManager.CanInterstitalAdStart)
+        if (TutorialManager.IsFinished() && SystemManager.CanInterstitialAdStart)
         {
             // This query also writes. On a new day it clears the stored time back to MinValue.
             if (this.LastMovieIntersTime == System.DateTime.MinValue) return true;
@@ -172,7 +172,7 @@ public class SaveData
     /// <summary>
     /// 今日ムービーのインターステシャルを表示しない
     /// </summary>
-    public void DontDisplayTodayMovieInterstital()
+    public void DontDisplayTodayMovieInterstitial()
     {
         this.LastMovieIntersTime = System.DateTime.Now;
     }
@@ -255,7 +255,7 @@ public class SaveData
     public void PurchaseItem(Google2u.ItemsRow item)
     {
         // Buying item N makes item N + 1 showable, so items open up one after another starting
-        // from item 1, which Initalize adds. Duplicates are skipped.
+        // from item 1, which Initialize adds. Duplicates are skipped.
         if (!CanPurchaseItemIDs.Contains(item._ItemID + 1))
             CanPurchaseItemIDs.Add(item._ItemID + 1);
     }

@@ -777,13 +777,13 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
 	/// <summary>
 	/// Starting at 4 makes the first check return true; after that, every fifth check returns true.
 	/// </summary>
-	private static int InterstitalAdCounter = 4;
-	public static bool CanInterstitalAdStart {
+	private static int InterstitialAdCounter = 4;
+	public static bool CanInterstitialAdStart {
 		get {
 			// Reading this property changes the counter, so read it only once per possible ad.
-			InterstitalAdCounter++;
-			if(InterstitalAdCounter >= 5) {
-				InterstitalAdCounter = 0;
+			InterstitialAdCounter++;
+			if(InterstitialAdCounter >= 5) {
+				InterstitialAdCounter = 0;
 				return true;
 			}
 			return false;
@@ -791,29 +791,29 @@ public class SystemManager : SingletonMonoBehaviour<SystemManager>
 	}
 
 	#region Adfurikun Movie
-	public delegate void ADFMovieInterstitalDelegate(AdfurikunMovieInterstitialUtility.ADF_MovieStatus status);
+	public delegate void ADFMovieInterstitialDelegate(AdfurikunMovieInterstitialUtility.ADF_MovieStatus status);
 	/// <summary>
 	/// Motion Movie
 	/// </summary>
 	/// <param name="complete"></param>
-	public static void AdfurikunMovieInterstitialAdStart(ADFMovieInterstitalDelegate complete) {
+	public static void AdfurikunMovieInterstitialAdStart(ADFMovieInterstitialDelegate complete) {
 		Debug.Log("publisher interstitial ad callback");
 		if (ADFMovieInterstitial.isPreparedMovieInterstitial ()) {
 			ADFMovieInterstitial.playMovieInterstitial ();
 			// The callback is stored only when a movie plays; otherwise complete runs at once with
 			// FailedPlaying.
-			ADFMovieInterstitalCompletion = complete;
+			ADFMovieInterstitialCompletion = complete;
 		} else {
 			complete (AdfurikunMovieInterstitialUtility.ADF_MovieStatus.FailedPlaying);
 		}
 	}
-	public static ADFMovieInterstitalDelegate ADFMovieInterstitalCompletion;
+	public static ADFMovieInterstitialDelegate ADFMovieInterstitialCompletion;
 	private void MovieInterstitialCallback(ArrayList vars) {
 		// The first element of vars is expected to hold the status.
 		AdfurikunMovieInterstitialUtility.ADF_MovieStatus result = (AdfurikunMovieInterstitialUtility.ADF_MovieStatus) vars[0];
-		Debug.Log (result.ToString () + "  " + ADFMovieInterstitalCompletion);
-		if (ADFMovieInterstitalCompletion != null)
-			ADFMovieInterstitalCompletion (result);
+		Debug.Log (result.ToString () + "  " + ADFMovieInterstitialCompletion);
+		if (ADFMovieInterstitialCompletion != null)
+			ADFMovieInterstitialCompletion (result);
 	}
 	public delegate void ADFMovieDelegate(AdfurikunMovieRewardUtility.ADF_MovieStatus status);
 	public static void AdfurikunMovieAdStart(ADFMovieDelegate completion) {

@@ -36,7 +36,7 @@ public class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		SetScene((Scene)next);
 	}
 
-	public static Google2u.TutorialsRow GetStartTurotialsRow() {
+	public static Google2u.TutorialsRow GetStartTutorialsRow() {
 		int scene = (int)GetScene();
 		return Google2u.Tutorials.Instance.Rows.Find(t => t._Scene == scene);
 	}

@@ -33,7 +33,7 @@ static class Play
 		Static(typeof(DefaultUI), "spotLightObjects", new List<GameObject>());
 		Static(typeof(SystemManager), "InitHandler", (SystemManager.InitializeDelegate)delegate { });
 		Static(typeof(SystemManager), "isShown", false);
-		Static(typeof(SystemManager), "InterstitalAdCounter", 4);
+		Static(typeof(SystemManager), "InterstitialAdCounter", 4);
 		Static(typeof(AndroidNativeUtility), "OnPackageCheckResult", null);
 		AndroidNativeUtility.InstalledPackages.Clear();
 	}

@@ -30,7 +30,7 @@ public class TutorialTests
 	static void Step(Scene step, Func<bool> action)
 	{
 		Assert.Equal(step, TutorialManager.GetScene());
-		var line = Google2uStringLocalize.Text(TutorialManager.GetStartTurotialsRow()).Replace("\r", "").Replace('\n', ' ').Trim();
+		var line = Google2uStringLocalize.Text(TutorialManager.GetStartTutorialsRow()).Replace("\r", "").Replace('\n', ' ').Trim();
 		bool read = false;
 		int frame = 0;
 		Play.Until(() => {
