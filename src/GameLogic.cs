@@ -626,9 +626,9 @@ public class GameLogic : MonoBehaviour {
 				isMovieAdVibeMode = SystemManager.SaveData.CanMovieVibration ();
 				if (isMovieAdVibeMode) {
 					SystemManager.SaveData.PlayMovieVibration ();
-					// Shakes for 10 s. PhoneShakeFisnished stops the looping sound when the shake
+					// Shakes for 10 s. PhoneShakeFinished stops the looping sound when the shake
 					// completes or when the button is tapped.
-					iTween.ShakeRotation (uiButtons [(int)ButtonIndex.Movie].gameObject, iTween.Hash ("z", 10, "time", 10, "oncomplete", "PhoneShakeFisnished","oncompletetarget",gameObject));
+					iTween.ShakeRotation (uiButtons [(int)ButtonIndex.Movie].gameObject, iTween.Hash ("z", 10, "time", 10, "oncomplete", "PhoneShakeFinished","oncompletetarget",gameObject));
 					SoundManager.PlayLoopSE ("phone_vibration");
 				}
 			});
@@ -640,7 +640,7 @@ public class GameLogic : MonoBehaviour {
 	/// <summary>
 	/// 携帯の鳴動終了
 	/// </summary>
-	void PhoneShakeFisnished ()
+	void PhoneShakeFinished ()
 	{
 		if (uiButtons [(int)ButtonIndex.Movie].GetComponent<iTween> () != null) {
 			uiButtons [(int)ButtonIndex.Movie].GetComponent<iTween> ().enabled = false;
@@ -1394,7 +1394,7 @@ public class GameLogic : MonoBehaviour {
 	/// </summary>
 	public void OnClickMovieAd ()
 	{
-		PhoneShakeFisnished ();
+		PhoneShakeFinished ();
 		DefaultUI.MessageText(Google2uStringLocalize.GetLocalize(Languages.rowIds.MovieMessageTitle), () => {
 			DefaultUI.CloseTutorial();
 			var dialog = DefaultDialog.Instantiate(DialogStyle.YesNo, Google2uStringLocalize.GetLocalize(Languages.rowIds.MovieMessage));
