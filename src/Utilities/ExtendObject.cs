@@ -59,7 +59,7 @@ namespace Utilities
         #region Products
 
         public static bool IsFree(this ItemsRow item) {
-             return item._Type == 1;
+             return item._Type == (int)ItemType.Free;
 		}
 
         public static int GetCurrentLevel(this ProductsRow product) {
@@ -99,7 +99,7 @@ namespace Utilities
 		public static bool IsCustomerOn(this CustomersRow customer) {
             bool result = true;
             if (customer.IsCustomerRui()) {
-            	UnlockIllust unlockIllust = SystemManager.SaveData.UnlockIllusts.Find(obj => obj.IllustID == 20);
+            	UnlockIllust unlockIllust = SystemManager.SaveData.UnlockIllusts.Find(obj => obj.IllustID == (int)SystemManager.SpecialEvent.CabaJyou_Rui);
                 if (unlockIllust == null) {
                     result = false;
                 }
