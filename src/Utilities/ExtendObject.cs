@@ -42,7 +42,7 @@ namespace Utilities
             client.Timeout =120f;
             client.OnDone = (WWW www) =>
             {
-                self.texture = www.texture as Texture;
+                self.texture = www.texture;
                 if (completion != null)
                     completion();
             };
@@ -51,7 +51,7 @@ namespace Utilities
         
         public static void SetSpreite(this Image self, UnityEngine.Object obj) {
             var tex = obj as Texture2D;
-            self.sprite = Sprite.Create(obj as Texture2D, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
+            self.sprite = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
         }
 
         #endregion
