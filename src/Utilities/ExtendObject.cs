@@ -15,9 +15,9 @@ namespace Utilities
         public static void ChangeLayer(this GameObject self, string layerName)
         {
             self.layer = LayerMask.NameToLayer(layerName);
-            foreach (Transform n in self.transform)
+            foreach (Transform child in self.transform)
             {
-                n.gameObject.ChangeLayer(layerName);
+                child.gameObject.ChangeLayer(layerName);
             }
         }
 
@@ -49,7 +49,7 @@ namespace Utilities
             client.Request();
         }
         
-        public static void SetSpreite(this Image self, UnityEngine.Object obj) {
+        public static void SetSprite(this Image self, UnityEngine.Object obj) {
             var tex = obj as Texture2D;
             self.sprite = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
         }
