@@ -120,7 +120,7 @@ public class Welletec8ADV : Welletec.Singleton.SingletonMono<Welletec8ADV>
     /// <summary>
     /// 自定义Banner广告
     /// </summary>
-    public void BannerCustomReady(int id, int height, int weight)
+    public void BannerCustomReady(int id, int height, int width)
     {
     }
     /// <summary>
