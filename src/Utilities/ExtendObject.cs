@@ -15,9 +15,9 @@ namespace Utilities
         public static void ChangeLayer(this GameObject self, string layerName)
         {
             self.layer = LayerMask.NameToLayer(layerName);
-            foreach (Transform n in self.transform)
+            foreach (Transform child in self.transform)
             {
-                n.gameObject.ChangeLayer(layerName);
+                child.gameObject.ChangeLayer(layerName);
             }
         }
 
@@ -42,16 +42,16 @@ namespace Utilities
             client.Timeout =120f;
             client.OnDone = (WWW www) =>
             {
-                self.texture = www.texture as Texture;
+                self.texture = www.texture;
                 if (completion != null)
                     completion();
             };
             client.Request();
         }
         
-        public static void SetSpreite(this Image self, UnityEngine.Object obj) {
+        public static void SetSprite(this Image self, UnityEngine.Object obj) {
             var tex = obj as Texture2D;
-            self.sprite = Sprite.Create(obj as Texture2D, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
+            self.sprite = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
         }
 
         #endregion
@@ -59,7 +59,7 @@ namespace Utilities
         #region Products
 
         public static bool IsFree(this ItemsRow item) {
-             return item._Type == 1;
+             return item._Type == (int)ItemType.Free;
 		}
 
         public static int GetCurrentLevel(this ProductsRow product) {
@@ -99,7 +99,7 @@ namespace Utilities
 		public static bool IsCustomerOn(this CustomersRow customer) {
             bool result = true;
             if (customer.IsCustomerRui()) {
-            	UnlockIllust unlockIllust = SystemManager.SaveData.UnlockIllusts.Find(obj => obj.IllustID == 20);
+            	UnlockIllust unlockIllust = SystemManager.SaveData.UnlockIllusts.Find(obj => obj.IllustID == (int)SystemManager.SpecialEvent.CabaJyou_Rui);
                 if (unlockIllust == null) {
                     result = false;
                 }
